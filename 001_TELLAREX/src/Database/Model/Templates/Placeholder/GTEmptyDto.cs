@@ -1,0 +1,12 @@
+namespace Database.Model.Templates.Placeholder
+{
+    /// <summary>
+    /// Placeholder type with no members.
+    /// </summary>
+    public class GTEmptyDto
+    {
+        public GTEmptyDto()
+        {
+        }
+    }
+}

@@ -1,0 +1,48 @@
+namespace TELLAREX.AppStatus;
+
+using Messages;
+using MahApps.Metro.Controls.Dialogs;
+using Shared.Messages;
+using Shared.Messages.Impl;
+
+public class TellaRexAppStatusHandler
+{
+    private readonly TellaRexAppStatus _appStati;
+
+    /// <summary>
+    /// State changes arrive only through the two messages registered here.
+    /// </summary>
+    public TellaRexAppStatusHandler()
+    {
+        _appStati = new TellaRexAppStatus();
+
+        // Add a new SysAppState
+        GTMessenger.Register<TellaRexAddAppStatus>(this, AddAppStatus);
+
+        // Remove a SysAppState
+        GTMessenger.Register<TellaRexRemoveAppStatus>(this, RemoveAppStatus);
+    }
+
+    internal bool Contains(TellaRexAppStates status) { return _appStati.Contains(status); }
+
+    /// <summary>
+    /// Returns the live list, so callers see later changes and can subscribe to PropertyChanged.
+    /// </summary>
+    internal TellaRexAppStatus GetAppStati() { return _appStati; }
+
+    private void AddAppStatus(object recipient, TellaRexAddAppStatus obj)
+    {
+        // The dialog is sent before the state is added, on every RequestLockedS1000R message while
+        // VersionsWarning is absent, including repeats.
+        if (obj.NewState == TellaRexAppStates.RequestLockedS1000R &&
+            !_appStati.Contains(TellaRexAppStates.VersionsWarning))
+        {
+            GTMessenger.Send(new GTAskUserMessage("Tellarex_Version Warning", "Tellarex_Newer_Version_Detected",
+                MessageDialogStyle.Affirmative, GTAskUserMessage.OkCancelDialogSettings));
+        }
+
+        _appStati.Add(obj.NewState);
+    }
+
+    private void RemoveAppStatus(object recipient, TellaRexRemoveAppStatus obj) { _appStati.Remove(obj.RemoveState); }
+}

@@ -1,0 +1,9 @@
+namespace Shared.Messages
+{
+    /// <summary>
+    /// Has no members; receivers can act only on its arrival.
+    /// </summary>
+    public class GTProjectSortChangedMessage
+    {
+    }
+}
