@@ -1,0 +1,59 @@
+// Stand-in for WCF's server side (System.ServiceModel.ServiceHost), handing on to ServiceWire 5.5.4's
+// named-pipe host (ServiceWire.NamedPipes.NpHost).
+//
+// Address -> pipe name: the endpoint address is the base address of the binding's scheme with the
+// endpoint's relative address appended, as in WCF ("net.pipe://localhost/<name>" + "remote" =
+// "net.pipe://localhost/<name>/remote"). The ServiceWire pipe name is that address's unescaped path
+// without the leading '/', each further '/' turned into '.' ("<name>.remote"); the host part is
+// dropped, since named pipes are local. A client connects with
+// new NpClient<TContract>(new NpEndPoint("<name>.remote")).
+// One instance of the service type, created on the first endpoint, serves every call of every client.
+using System.Collections.Generic;
+using System.Linq;
+using ServiceWire.NamedPipes;
+
+namespace System.ServiceModel
+{
+    public class ServiceHost
+    {
+        private readonly Type _serviceType;
+        private readonly Uri[] _baseAddresses;
+        private readonly Dictionary<string, NpHost> _hosts = new Dictionary<string, NpHost>();
+        private object _instance;
+
+        public ServiceHost(Type serviceType, params Uri[] baseAddresses)
+        {
+            _serviceType = serviceType;
+            _baseAddresses = baseAddresses;
+        }
+
+        public void AddServiceEndpoint(Type implementedContract, NetNamedPipeBinding binding, string address)
+        {
+            var uri = Uri.TryCreate(address, UriKind.Absolute, out var absolute)
+                ? absolute
+                : new Uri(_baseAddresses.First(a => a.Scheme == binding.Scheme).AbsoluteUri.TrimEnd('/') + "/" + address);
+            var pipeName = Uri.UnescapeDataString(uri.AbsolutePath).Trim('/').Replace('/', '.');
+            if (!_hosts.TryGetValue(pipeName, out var host))
+                _hosts[pipeName] = host = new NpHost(pipeName);
+            if (_instance == null)
+                _instance = Activator.CreateInstance(_serviceType);
+            // ServiceWire's AddService<TService> is generic over the contract, known here only at run time.
+            typeof(NpHost).GetMethod(nameof(NpHost.AddService)).MakeGenericMethod(implementedContract)
+                .Invoke(host, new[] { _instance });
+        }
+
+        public void Open()
+        {
+            foreach (var host in _hosts.Values)
+                host.Open();
+        }
+
+        // ServiceWire's Close returns at once (its listener stops within a moment, calls in progress
+        // run to their end), so the timeout is never reached.
+        public void Close(TimeSpan timeout)
+        {
+            foreach (var host in _hosts.Values)
+                host.Close();
+        }
+    }
+}
