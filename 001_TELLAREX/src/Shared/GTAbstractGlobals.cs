@@ -17,6 +17,17 @@ public abstract class GTAbstractGlobals
     /// </summary>
     protected static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(GTAbstractGlobals).ToString());
 
+    /// <summary>
+    /// Already built here so CmdArgs is never null before Init; Init then replaces it with a new
+    /// instance.
+    /// </summary>
+    protected static GTCmdArgHandler CmdArgsField = new GTCmdArgHandler();
+
+    public static GTCmdArgHandler CmdArgs
+    {
+        get { return CmdArgsField; }
+    }
+
     public static Uri BaseUri
     {
         get;

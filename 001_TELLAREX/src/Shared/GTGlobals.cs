@@ -16,19 +16,29 @@ namespace Shared;
 public class GTGlobals : GTAbstractGlobals
 {
     protected static Shared.Config.GTAbstractConfig ConfigImpl;
-    /// <summary>
-    /// Already built here so CmdArgs is never null before Init; Init then replaces it with a new
-    /// instance.
-    /// </summary>
-    protected static GTCmdArgHandler CmdArgsField = new GTCmdArgHandler();
     private static TELLAREX.AppStatus.TellaRexAppStatusHandler _tellarexAppStatus;
 
     private static bool _isInit;
-    public static GTCmdArgHandler CmdArgs
+    private static global::Shared.AppStatus.GTAppStatusHandler _appStatus;
+
+    /// <summary>
+    /// GARDENOR's app states; created on first access and kept alive here, so the handler's
+    /// weak message registrations stay in force.
+    /// </summary>
+    public static global::Shared.AppStatus.GTAppStatusHandler AppStatus
     {
-        get { return CmdArgsField; }
+        get { return _appStatus ??= new global::Shared.AppStatus.GTAppStatusHandler(); }
     }
 
+    /// <summary>
+    /// GARDENOR's sync servers from the stage's database, set by its start.
+    /// </summary>
+    public static DB.DTO.GTSyncServerList GetSyncServer { get; set; } = new DB.DTO.GTSyncServerList();
+
+    /// <summary>
+    /// GARDENOR's global system environment (Id 1) from the stage's database, set by its start.
+    /// </summary>
+    public static DB.Model.GTTblSystemEnv SystemEnv { get; set; }
 
     public static Shared.Config.GTAbstractConfig Config
     {

@@ -12,8 +12,8 @@ using TELLAREX.UI;
 using MahApps.Metro.Controls;
 using SVGImage.SVG;
 using Shared;
-using Shared.TellarexAppStatus;
 using Shared.Navigation;
+using TELLAREX.ViewModel;
 using Shared.Messages;
 using Shared.Messages.Impl;
 using Shared.Threading;
@@ -103,7 +103,7 @@ public partial class MainWindow
 
     private void ShowFlyout(object recipient, GTShowFlyout msg)
     {
-        if (msg.Position == GTFlyoutPosition.TOP)
+        if (msg.Position == GTShowFlyout.GTFlyoutPosition.Top)
         {
             FlyInContentTop.Content = msg.Content;
             FlyoutTop.IsOpen = msg.Show;

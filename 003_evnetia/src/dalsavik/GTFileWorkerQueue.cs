@@ -23,6 +23,7 @@ namespace dalsavik
         public const               string               JZipFile                  = "gardenor_filetree_structure.zip";
         public const               string               SyncLockFileName          = ".syncLock";
         private static readonly    Logger               Logger                    = LogManager.GetCurrentClassLogger();
+        private static readonly    object               GcLock                    = new object();
         private readonly           string               _caddepotPath;
         private readonly           bool                 _noHash;
         private readonly           string               _rootDir;
@@ -33,7 +34,7 @@ namespace dalsavik
         private                    int                  _delay             = DefaultDelay;
         private                    bool                 _isInterrupted;
         private                    bool                 _isValid = true;
-        private                    ManualResetEvent     _signalEvent;
+        private                    ManualResetEvent     _signalEvent = new ManualResetEvent(false);
         /// <summary>
         /// Counted in seconds, because DoWork sleeps one second per unit. It is static, so it
         /// applies to every queue, and a new value takes effect on the next Enqueue.
@@ -195,9 +196,16 @@ namespace dalsavik
             }
 
             // The stream is closed at once; only the file's existence matters.
-            using (File.Create(_syncLockFile))
+            try
             {
-                // do nothing
+                using (File.Create(_syncLockFile))
+                {
+                    // do nothing
+                }
+            }
+            catch (DirectoryNotFoundException)
+            {
+                // The project folder was deleted; the depot watcher stops this queue.
             }
 
             while (_delay > 0)
@@ -386,19 +394,18 @@ namespace dalsavik
         }
 
         /// <summary>
-        /// A fresh event on every wait keeps a signal left over from the last batch from waking the
+        /// Resetting the event before every wait keeps a signal left over from the last batch from waking the
         /// worker at once. The second flag check tells a stop request apart from a new event.
         /// </summary>
         private void WaitForEvent()
         {
+            _signalEvent.Reset();
             if (_isInterrupted)
             {
                 Logger.Info("Queue is interrupted.");
                 return;
             }
 
-            _signalEvent?.Dispose();
-            _signalEvent = new ManualResetEvent(false);
             _signalEvent.WaitOne(Timeout.Infinite);
             if (_isInterrupted)
             {
@@ -443,8 +450,12 @@ namespace dalsavik
                 Logger.Debug(e);
             }
 
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
+            // Mono wakes only one of the threads waiting for finalizers at once, so queues take turns.
+            lock (GcLock)
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
         }
     }
 

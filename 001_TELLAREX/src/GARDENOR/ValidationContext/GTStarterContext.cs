@@ -8,7 +8,6 @@ using Shared.Const;
 using Shared.DB.Enums;
 using Shared.DB.Model;
 using Shared.Extensions;
-using Shared.Logic.Update;
 using Shared.Messages;
 using Shared.Messages.Impl;
 using Shared.Util;

@@ -1,4 +1,4 @@
-using GalaSoft.MvvmLight.Messaging;
+using Shared.Messages.Impl;
 using NLog;
 using Shared.Messages;
 using System;
@@ -22,10 +22,10 @@ namespace Shared.AppStatus
         {
             _appStati = new GTAppStatus();
 
-            // Registered with keepTargetAlive false, so the messenger holds only weak references;
+            // Registered on the weak-reference messenger, so it holds only weak references;
             // this handler must be kept alive elsewhere.
-            Messenger.Default.Register<GTAddAppStatus>(this, AddAppStatus, false);
-            Messenger.Default.Register<GTRemoveAppStatus>(this, RemoveAppStatus, false);
+            GTMessenger.Register<GTAddAppStatus>(this, (_, m) => AddAppStatus(m));
+            GTMessenger.Register<GTRemoveAppStatus>(this, (_, m) => RemoveAppStatus(m));
 
             // With no voters found, every request is allowed.
             _decider = Util.GTClassUtil.GetInstancesForType<IGTAppStatusVoter>(typeof(IGTAppStatusVoter));

@@ -11,7 +11,6 @@ using Shared.Messages.Impl;
 using Shared.Threading;
 using Shared.Util;
 using GARDENOR.Shared.Messages;
-using GARDENOR.Shared.Util;
 using System.IO;
 using Shared.AppStatus;
 

@@ -2,8 +2,8 @@ namespace TELLAREX.AppStatus;
 
 using Messages;
 using MahApps.Metro.Controls.Dialogs;
-using Shared.Messages;
-using Shared.Messages.Impl;
+using global::Shared.Messages;
+using global::Shared.Messages.Impl;
 
 public class TellaRexAppStatusHandler
 {

@@ -1,6 +1,5 @@
 using FluentMigrator;
 using TELLAREX.DbData;
-using TELLAREX.Wrapper;
 using Shared.Enums;
 
 namespace TELLAREX.Migrations

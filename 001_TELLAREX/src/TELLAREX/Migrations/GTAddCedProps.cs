@@ -1,7 +1,6 @@
 using System;
 using FluentMigrator;
 using TELLAREX.DbData;
-using TELLAREX.Wrapper;
 
 namespace TELLAREX.Migrations
 {

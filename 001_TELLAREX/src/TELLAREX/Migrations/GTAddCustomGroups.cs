@@ -1,4 +1,3 @@
-using Shared.Common;
 using FluentMigrator;
 using Shared.DB.Model;
 using Shared.Enums;

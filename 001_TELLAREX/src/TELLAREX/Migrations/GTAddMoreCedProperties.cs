@@ -1,5 +1,4 @@
 using FluentMigrator;
-using TELLAREX.Helper.Migration;
 namespace TELLAREX.Migrations
 {
     [GTMigration("jdo", "9.0.0.0", 51, TransactionBehavior.Default)]

@@ -1,6 +1,5 @@
 using FluentMigrator;
 using TELLAREX.DbData;
-using TELLAREX.Wrapper;
 
 namespace TELLAREX.Migrations
 {

@@ -1,5 +1,4 @@
 using FluentMigrator;
-using TELLAREX.Helper.Migration;
 namespace TELLAREX.Migrations
 {
     [GTMigration("mst", "9.0.0.0", 49, TransactionBehavior.Default)]

@@ -8,7 +8,7 @@ namespace TELLAREX.Migrations
     /// column layout. The existing rows of both rebuilt tables are carried over. All of the work is
     /// in Up.
     /// </summary>
-    [GTMigration(pReleaseId: "lsu", pVersion: "9.0.0.0", pSequence:48)]
+    [GTMigration("lsu", "9.0.0.0", 48)]
     public class GTRoleChanges : GTNoBackMigration
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using Shared.Common;
 using FluentMigrator;
 
 namespace TELLAREX.Migrations

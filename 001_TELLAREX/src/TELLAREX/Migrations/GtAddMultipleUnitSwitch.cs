@@ -1,5 +1,4 @@
 using FluentMigrator;
-using Shared.Common;
 
 namespace TELLAREX.Migrations
 {

@@ -1,5 +1,5 @@
-using GalaSoft.MvvmLight.Messaging;
-using GalaSoft.MvvmLight.Threading;
+using Shared.Messages.Impl;
+using Shared.Threading;
 using GARDENOR.Shared.Messages;
 using TELLAREX.Worker;
 using Shared.Const;
@@ -38,7 +38,7 @@ namespace TELLAREX.UI
             // The selection is read on the UI thread and captured by the progress action. If
             // nothing is selected it is null, and the Split below throws inside the action.
             var selectedVersion = (string)InstalledVersionsBox.SelectedItem;
-            Messenger.Default.Send(new GTShowProgressDialogMessage(
+            GTMessenger.Send(new GTShowProgressDialogMessage(
                 GTShowMessageConst.Upgrade, $"Upgrading {_name}", "", () => {
 
                     // Only the part before the first '/' is used, as the depot folder name.
@@ -52,7 +52,7 @@ namespace TELLAREX.UI
                     var softwareDir = Path.Combine(curStage, "software");
                     var di = new DirectoryInfo(softwareDir);
 
-                    Messenger.Default.Send(new GTShowProgressDialogMessage(
+                    GTMessenger.Send(new GTShowProgressDialogMessage(
                         GTShowMessageConst.Upgrade,
                         "Cleanup old software"));
                     // The old software directory is emptied before copying, so no files from the
@@ -68,7 +68,7 @@ namespace TELLAREX.UI
 
                     var updateDir = Path.Combine(updateStage, "software");
 
-                    Messenger.Default.Send(new GTShowProgressDialogMessage(
+                    GTMessenger.Send(new GTShowProgressDialogMessage(
                         GTShowMessageConst.Upgrade,
                         "Deploy new software"));
                     // Target folders are created first so that File.Copy always has an existing
@@ -82,7 +82,7 @@ namespace TELLAREX.UI
                         SearchOption.AllDirectories))
                         File.Copy(newPath, newPath.Replace(updateDir, softwareDir), true);
 
-                    Messenger.Default.Send(new GTShowProgressDialogMessage(
+                    GTMessenger.Send(new GTShowProgressDialogMessage(
                         GTShowMessageConst.Upgrade,
                         "Migrate Database"));
                     // Databases are migrated only after the new software is in place.
@@ -93,10 +93,10 @@ namespace TELLAREX.UI
                         GTDbWorker.DoWork(file, true);
                     }
 
-                    Messenger.Default.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, false));
+                    GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, false));
                     // The refresh is dispatched to the UI thread, because the view model belongs
                     // to the UI.
-                    DispatcherHelper.CheckBeginInvokeOnUI(FetchData);
+                    GTDispatcherHelper.CheckBeginInvokeOnUI(FetchData);
                 }));
         }
     }

@@ -10,7 +10,7 @@ using System.Windows.Input;
 using TELLAREX.Messages;
 using TELLAREX.Worker;
 using MahApps.Metro.Controls.Dialogs;
-using Microsoft.WindowsAPICodePack.Dialogs;
+using Microsoft.Win32;
 using Shared;
 using Shared.Extensions;
 using Shared.Messages;
@@ -213,14 +213,13 @@ public abstract class GTGenericAdminViewModel : GTBindableBaseNoValidation
 
     protected static string OpenFolderDialog(string rootDir)
     {
-        var dialog = new CommonOpenFileDialog
+        var dialog = new OpenFolderDialog
         {
             InitialDirectory = rootDir,
-            IsFolderPicker = true,
             Multiselect = false
         };
         // Returns the chosen folder, or null when the dialog is cancelled.
-        return dialog.ShowDialog() != CommonFileDialogResult.Ok ? null : dialog.FileName;
+        return dialog.ShowDialog() != true ? null : dialog.FolderName;
     }
 
     private static bool CanBeMigrated(string productVersion)

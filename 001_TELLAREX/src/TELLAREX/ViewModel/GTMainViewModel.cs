@@ -1,9 +1,7 @@
-using TELLAREX.ViewModel.Base;
 using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using NLog;
 using Shared;
-using Shared.Enums.GENERAL;
 using Shared.Extensions;
 using Shared.Messages;
 using Shared.Messages.Impl;

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.DependencyInjection;
-using TELLAREX.ViewModel.Base;
 using TELLAREX.ViewModel.Controls;
 using TELLAREX.ViewModel.Wizard;
 using MahApps.Metro.Controls.Dialogs;

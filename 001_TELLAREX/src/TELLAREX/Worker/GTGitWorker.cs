@@ -1,7 +1,4 @@
-using GARDENOR.Gardenor.Shared.Interface;
-using GARDENOR.Shared.Data.interfaces;
 using GARDENOR.Shared.Messages;
-using GARDENOR.Version;
 using HtmlAgilityPack;
 using LibGit2Sharp;
 using Microsoft.Win32;
@@ -42,7 +39,7 @@ namespace TELLAREX.Worker {
         private const int HWND_BROADCAST = 0xffff;
         private const int WM_SETTINGCHANGE = 0x001A;
         private const uint SMTO_ABORTIFHUNG = 0x0002;
-        private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(App).ToString());
+        private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(GTGitWorker).ToString());
 
         private const string GardenorExe = "GARDENOR.exe";
         private const string GardenorUpdateExe = "GARDENOR_Update.exe";

@@ -28,7 +28,7 @@ public static class GTNewLayoutWorker
     private const string ApplProjectDir = "APPL_PROJECT_DIR";
     private const string GardenorProjectDirName = "GARDENOR_PROJECT_DIR_NAME";
 
-    private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(App).ToString());
+    private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(GTNewLayoutWorker).ToString());
 
     /// <summary>
     /// Checks if new target folder have files with critical path length

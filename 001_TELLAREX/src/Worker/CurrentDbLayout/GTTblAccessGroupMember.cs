@@ -1,15 +1,19 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using Shared.DB.Enums;
 
-namespace Worker.CurrentDbLayout;
+namespace Shared.DB.Model;
 
 /// <summary>
 /// Group and member ids are nullable, so a row may reference neither side; IntId is the only key
 /// guaranteed to be set.
 /// </summary>
-public class GTTblAccessGroupMember
+[Table("TblAccessGroupMember")]
+public class GTAccessGroupMemberEntity
 {
     public GTAccessType AccessType { get; set; }
     public long? IntGroupId { get; set; }
+    [Key]
     public long IntId { get; set; }
     public long? IntMemberId { get; set; }
 }

@@ -2,7 +2,7 @@ using Shared.DB.Enums;
 using Shared.Enums.SUT;
 using GARDENOR.Shared.DApp.Generic;
 
-namespace Worker.CurrentDbLayout;
+namespace Shared.DB.Model;
 
 /// <summary>
 /// Both ends of the link carry their own type, so AncestorId and ItemId are only meaningful

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.ServiceProcess;
 using System.Threading;
 using NLog;
 using dalsavik;
@@ -56,9 +55,10 @@ namespace evnetia.FileListGenerator
             {
                 ResetEvent.Set();
                 // Joining first guarantees the thread has finished assigning _fileEventHandler, so
-                // the handler it created is the one stopped here.
+                // the handler it created is the one stopped and disposed here.
                 _t.Join();
                 _fileEventHandler.Stop();
+                _fileEventHandler.Dispose();
             }
             catch
             {

@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Database.Model.System;
-using Database.Model.Database;
 
 using Serializer = System.Text.Json.JsonSerializer;
 using ValidationContext = System.ComponentModel.DataAnnotations.ValidationContext;

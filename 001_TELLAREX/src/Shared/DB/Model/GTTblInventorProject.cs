@@ -1,23 +1,14 @@
 using System;
 using System.Text.Json.Serialization;
-using App_Inventor.DApp.Inventor.Documents.Enums;
 using App_Inventor.DApp.Inventor.Enums;
-using Database.Model.DApp;
 using Database.Model.System;
 using Database.Model.Templates.System;
-using Database.Repo;
-using GT.Database.Attributes;
-using GT.Database.Repo.Parameter;
-using MahApps.Metro.Controls.Dialogs;
 using PostSharp.Aspects;
 using Shared;
 using Shared.DApp;
-using Shared.Database.Model;
-using Shared.Database.UI;
 using Shared.DB;
 using Shared.DB.Model;
 using Shared.Enums.SUT;
-using Converter = Shared.Database.UI.Converter;
 
 namespace Shared.DB.Model
 {

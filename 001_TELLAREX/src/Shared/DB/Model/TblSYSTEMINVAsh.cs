@@ -1,12 +1,8 @@
 using Database.Model;
 using Database.Model.System;
 using Database.Model.Templates.System;
-using Database.Model.Templates.System.Mixins;
-using Database.Model.Templates.System.Mixins.BaseEntity;
-using GTClasses;
 using PostSharp.Aspects;
 using Shared.Enums.SUT;
-using Shared.Interfaces;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using App_Inventor.DApp.Inventor.Enums;
@@ -21,7 +17,7 @@ namespace Shared.DB.Model;
 [Table("TblSYSTEMINV")]
 [GTInvSystemEnvsAspect]
 public sealed class
-    GTTblInvSystemEnv
+    GTTblInvSystemEnv : IGTInvSystemEnvs
 {
     /// <summary>
     /// Equality compares only Id, so two records with different settings but the same Id count as

@@ -5,9 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using GalaSoft.MvvmLight.Threading;
+using Shared.Threading;
 using MahApps.Metro.Controls.Dialogs;
-using Shared.ConstructionMode;
 using Shared.Extensions;
 using Shared.i18n;
 using Shared.Messages;
@@ -61,7 +60,7 @@ namespace Shared.UI.Dialogs
         internal void SetMessage(GTDecideFileMessage msg)
         {
             // Controls are touched, so the work runs on the UI thread. A null message is ignored.
-            DispatcherHelper.CheckBeginInvokeOnUI(() =>
+            GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
                     if (msg == null)
                         return;

@@ -1,4 +1,4 @@
-using GalaSoft.MvvmLight.Messaging;
+using Shared.Messages.Impl;
 using GARDENOR.Shared.Messages;
 using TELLAREX.UI.Wizard;
 using TELLAREX.ViewModel.Wizard;
@@ -35,8 +35,8 @@ namespace TELLAREX.Configurator.UI
         {
             InitializeComponent();
             InitParent(HelpBrowser);
-            Messenger.Default.Register<GTAskUserMessage>(this, SetWebBrowser);
-            Messenger.Default.Register<GTShowFlyout>(this, ShowHideBrowser);
+            GTMessenger.Register<GTAskUserMessage>(this, SetWebBrowser);
+            GTMessenger.Register<GTShowFlyout>(this, ShowHideBrowser);
             _step = 0;
             StoolsMigratorWizard.HideControlButtons();
             _steps = new PackIconBase[] { Step1, Step2, Step3 };
@@ -49,7 +49,7 @@ namespace TELLAREX.Configurator.UI
             // Setting the index raises ChangeType, which copies it back to SyncType and runs
             // Validate.
             SyncTypeBox.SelectedIndex = (DataContext as GTEditSynchronizationWizardViewModel)?.SyncType ?? 0;
-            Messenger.Default.Register<GTShowProgressDialogMessage>(this, ShowHideBrowser);
+            GTMessenger.Register<GTShowProgressDialogMessage>(this, ShowHideBrowser);
             Navigate("sync_page1.html");
         }
 
@@ -205,14 +205,14 @@ namespace TELLAREX.Configurator.UI
                 (DataContext as GTEditSynchronizationWizardViewModel)?.SaveSyncAndLicServer(_currentInstallation);
 
                 // On success, navigation home waits for the dialog callback.
-                Messenger.Default.Send(new GTAskUserMessage(
+                GTMessenger.Send(new GTAskUserMessage(
                     "Dialog_Save_Succ", "Dialog_Save_Succ_Settings",
                     MessageDialogStyle.Affirmative,
                     ret => BackToHome(), GTAskUserMessage.OkCancelDialogSettings));
             }
             catch (Exception exception)
             {
-                Messenger.Default.Send(new GTAskUserMessage(
+                GTMessenger.Send(new GTAskUserMessage(
                     "Dialog_Modify_Error", "Dialog_Modify_Error_Cause", null, exception,
                     MessageDialogStyle.Affirmative, null, GTAskUserMessage.OkCancelDialogSettings));
                 // On failure, navigation home happens right after sending the error dialog,

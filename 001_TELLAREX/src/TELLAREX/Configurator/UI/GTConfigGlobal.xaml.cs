@@ -1,8 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using GalaSoft.MvvmLight.Messaging;
-using GalaSoft.MvvmLight.Threading;
+using Shared.Messages.Impl;
+using Shared.Threading;
 using GARDENOR.Shared.Messages;
 using Shared.Const;
 
@@ -22,8 +22,8 @@ namespace TELLAREX.Configurator.UI
             }
             // Runs inline on the UI thread, otherwise queued there, and asks the upgrade's
             // progress dialog to close.
-            DispatcherHelper.CheckBeginInvokeOnUI(() =>
-                Messenger.Default.Send(new GTCloseProgressDialogMessage(GTShowMessageConst.Upgrade, null)));
+            GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
+                GTMessenger.Send(new GTCloseProgressDialogMessage(GTShowMessageConst.Upgrade, null)));
         }
     }
 }

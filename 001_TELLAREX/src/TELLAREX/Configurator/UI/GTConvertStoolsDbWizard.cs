@@ -8,19 +8,16 @@ using GARDENOR.Shared.Messages;
 using Shared.Messages;
 using MahApps.Metro.Controls.Dialogs;
 using TELLAREX.UI.Wizard;
-using GalaSoft.MvvmLight.Threading;
+using Shared.Threading;
 using Shared.Util;
-using GalaSoft.MvvmLight.Messaging;
-using Shared.Configurations;
+using Shared.Messages.Impl;
 using Shared.i18n;
 using System.Windows.Controls;
 using Shared.Extensions;
 using System.Windows.Media.Effects;
 using TELLAREX.Worker;
 using TELLAREX.ViewModel.Controls;
-using TELLAREX.Utility;
 using Shared.Const;
-using Shared.Logger;
 using MahApps.Metro.Controls;
 
 namespace TELLAREX.Configurator.UI
@@ -46,8 +43,8 @@ namespace TELLAREX.Configurator.UI
         {
             this.InitializeComponent();
             this.InitParent(this.HelpBrowser);
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTAskUserMessage>(this, SetWebBrowser);
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTShowFlyout>(this, this.ShowHideBrowser);
+            GTMessenger.Register<GTAskUserMessage>(this, SetWebBrowser);
+            GTMessenger.Register<GTShowFlyout>(this, this.ShowHideBrowser);
             _step = 0;
             StoolsMigratorWizard.HideControlButtons();
 
@@ -71,8 +68,8 @@ namespace TELLAREX.Configurator.UI
 
             BackButton.IsEnabled = false;
             FinishedButton.IsEnabled = false;
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
+            GTMessenger.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
+            GTMessenger.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
             Navigate("dbconvert_page1.html");
             // Both wizard pages bind the same locator view model, so each constructor sets
             // IsStoolsFolder for its own mode.
@@ -118,14 +115,14 @@ namespace TELLAREX.Configurator.UI
             {
                 var sc = new ServiceController("SUT_SVC");
                 if (sc.Status == ServiceControllerStatus.Running)
-                    Messenger.Default.Send(
+                    GTMessenger.Send(
                         new GTAskUserMessage("Dialog_Stools_Still_Running",
                             "Dialog_Stools_Still_Running_Is_Local",
                             MessageDialogStyle.AffirmativeAndNegative, new Action<MessageDialogResult>(ret =>
                             {
                                 if (ret == MessageDialogResult.Affirmative)
                                 {
-                                    Messenger.Default.Send(
+                                    GTMessenger.Send(
                                         new GTAskUserMessage("Dialog_Stools_Still_Running",
                                             "Dialog_Stools_Stop_Service",
                                             MessageDialogStyle.Affirmative,
@@ -153,14 +150,14 @@ namespace TELLAREX.Configurator.UI
             if (!(dtx is GTStoolsMigrationWizardViewModel model))
                 return;
             var selectedDb = StoolsDb.Text;
-            Messenger.Default.Send(
+            GTMessenger.Send(
                 new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade,
                     "Dialog_Stools_Migrate", () =>
                     {
                         try
                         {
                             GTDbWorker.MigrateSingleDb(model.StoolsPath, selectedDb, model);
-                            DispatcherHelper.CheckBeginInvokeOnUI(() => Messenger.Default.Send(
+                            GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(
                                                     new GTAskUserMessage("Dialog_Convert_Succ",
                                                         "Dialog_Convert_Succ_Info", null, model.StoolsPath,
                                                         MessageDialogStyle.Affirmative,
@@ -169,7 +166,7 @@ namespace TELLAREX.Configurator.UI
                         }
                         catch (Exception ex)
                         {
-                            DispatcherHelper.CheckBeginInvokeOnUI(() => Messenger.Default.Send(
+                            GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(
                             new GTAskUserMessage("Dialog_Convert_Error",
                                 "Global_Empty", null, ex.Message,
                                 MessageDialogStyle.Affirmative,

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using CommunityToolkit.Mvvm.Messaging;
-using TELLAREX.Helper;
 using TELLAREX.Messages;
 using TELLAREX.UI.Wizard;
 using TELLAREX.ViewModel.Wizard;
@@ -142,7 +141,7 @@ namespace TELLAREX.Configurator.UI
                     Logger.Info("Start creating Git environment {0}", env);
                     GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation(nameof(Resources.Tellarex_Git_Admin)), null));
                     
-                    var sourcePath = System.IO.Path.Combine(GTAppUtil.GetInstallDepot(), ".auth");
+                    var sourcePath = System.IO.Path.Combine(GTAppUtil.GetInstallDepot(), "git_latest", ".auth");
                     addRoot = !File.Exists(sourcePath);
 
                     GTGitWorker.CreateGitRepo(baseUrl,targetDir,env, addRoot);
@@ -173,7 +172,7 @@ namespace TELLAREX.Configurator.UI
                     // Removes the ".auth" file again after a failure, but only when it did not
                     // exist before the attempt, so a file that was already there is kept.
                     if(addRoot)
-                        File.Delete(Path.Combine(GTAppUtil.GetInstallDepot(), ".auth"));
+                        File.Delete(Path.Combine(GTAppUtil.GetInstallDepot(), "git_latest", ".auth"));
                 }
             }));
 

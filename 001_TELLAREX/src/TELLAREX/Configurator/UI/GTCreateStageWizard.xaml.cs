@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using CommunityToolkit.Mvvm.Messaging;
-using TELLAREX.Helper;
 using TELLAREX.Messages;
 using TELLAREX.UI.Wizard;
 using TELLAREX.ViewModel.Controls;

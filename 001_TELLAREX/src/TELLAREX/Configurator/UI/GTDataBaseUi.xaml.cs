@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using GalaSoft.MvvmLight.Messaging;
+using Shared.Messages.Impl;
 using GARDENOR.Shared.Messages;
 using TELLAREX.UI;
 using TELLAREX.Worker;
@@ -38,7 +38,7 @@ namespace TELLAREX.Configurator.UI
 
         private void Upgrade(object sender, RoutedEventArgs e)
         {
-            Messenger.Default.Send(new GTShowProgressDialogMessage(
+            GTMessenger.Send(new GTShowProgressDialogMessage(
                 GTShowMessageConst.Upgrade, $"Migrate Databases", "", () =>
                     {
 
@@ -46,7 +46,7 @@ namespace TELLAREX.Configurator.UI
                         var files = Directory.GetFiles(Path.Combine(GTAppUtil.GetRootDir(), "configuration", "database"), "*.abs");
                         foreach (var f in files)
                         {
-                            Messenger.Default.Send(new GTShowProgressDialogMessage(
+                            GTMessenger.Send(new GTShowProgressDialogMessage(
                                 GTShowMessageConst.Upgrade,
                                 "Migrate Databases " + Path.GetFileName(f)));
 
@@ -54,7 +54,7 @@ namespace TELLAREX.Configurator.UI
                             GTDbWorker.DoWork(Regex.Replace(f, "abs", "sqlite",
                                 RegexOptions.IgnoreCase), true);
                         }
-                        Messenger.Default.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, false));
+                        GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, false));
                     })); 
         }
     }

@@ -1,11 +1,8 @@
 using ControlzEx.Theming;
-using GARDENOR.Clients.Shared;
 using GARDENOR.Shared.Messages;
-using TELLAREX.Const;
 using TELLAREX.UI.Wizard;
 using TELLAREX.ViewModel.Wizard;
 using TELLAREX.Worker;
-using TELLAREX.Worker.Persistence.Model;
 using MahApps.Metro.Controls.Dialogs;
 using Shared.Const;
 using Shared.Extensions;

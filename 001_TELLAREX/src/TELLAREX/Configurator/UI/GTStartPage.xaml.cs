@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Shared;
-using Shared.Controls;
 using Shared.Messages;
 using Shared.Messages.Impl;
 using Shared.Navigation;

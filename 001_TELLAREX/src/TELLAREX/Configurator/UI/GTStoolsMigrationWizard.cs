@@ -9,20 +9,17 @@ using Shared.Messages;
 using MahApps.Metro.Controls.Dialogs;
 using TELLAREX.UI.Wizard;
 using System.IO;
-using GalaSoft.MvvmLight.Threading;
+using Shared.Threading;
 using Shared.Util;
-using GalaSoft.MvvmLight.Messaging;
-using Shared.Configurations;
+using Shared.Messages.Impl;
 using Shared.i18n;
 using System.Windows.Controls;
 using Shared.Extensions;
 using System.Windows.Media.Effects;
 using TELLAREX.Worker;
 using TELLAREX.ViewModel.Controls;
-using TELLAREX.Utility;
 using System.Reflection;
 using Shared.Const;
-using Shared.Logger;
 using MahApps.Metro.Controls;
 
 namespace TELLAREX.Configurator.UI
@@ -50,8 +47,8 @@ namespace TELLAREX.Configurator.UI
         {
             this.InitializeComponent();
             this.InitParent(this.HelpBrowser);
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTAskUserMessage>(this, SetWebBrowser);
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTShowFlyout>(this, this.ShowHideBrowser);
+            GTMessenger.Register<GTAskUserMessage>(this, SetWebBrowser);
+            GTMessenger.Register<GTShowFlyout>(this, this.ShowHideBrowser);
             _step = 0;
             StoolsMigratorWizard.HideControlButtons();
 
@@ -73,8 +70,8 @@ namespace TELLAREX.Configurator.UI
             (this.DataContext as GTStoolsMigrationWizardViewModel)?.FetchData();
             BackButton.IsEnabled = false;
             FinishedButton.IsEnabled = false;
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
-            GalaSoft.MvvmLight.Messaging.Messenger.Default.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
+            GTMessenger.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
+            GTMessenger.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
             Navigate("migrate_page1.html");
             // The view model is shared with the single-database page through the locator, so this
             // page sets its own mode.
@@ -138,14 +135,14 @@ namespace TELLAREX.Configurator.UI
             {
                 var sc = new ServiceController("SUT_SVC");
                 if (sc.Status == ServiceControllerStatus.Running)
-                    Messenger.Default.Send(
+                    GTMessenger.Send(
                         new GTAskUserMessage("Dialog_Stools_Still_Running",
                             "Dialog_Stools_Still_Running_Is_Local",
                             MessageDialogStyle.AffirmativeAndNegative, new Action<MessageDialogResult>(ret =>
                             {
                                 if (ret == MessageDialogResult.Affirmative)
                                 {
-                                    Messenger.Default.Send(
+                                    GTMessenger.Send(
                                         new GTAskUserMessage("Dialog_Stools_Still_Running",
                                             "Dialog_Stools_Stop_Service",
                                             MessageDialogStyle.Affirmative)
@@ -175,7 +172,7 @@ namespace TELLAREX.Configurator.UI
             // This throws for a version that is not a key of AviInstallationsDict. Finish is only
             // enabled after Validate found that version's folder, which needs the key.
             string sourceRootDir = Path.Combine(model.InstallDepot, model.AviInstallationsDict[selectedVersion]);
-            Messenger.Default.Send(
+            GTMessenger.Send(
                 new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade,
                     GTLangUtil.GetTranslation("Dialog_Migrate_Stools"), () =>
                     {
@@ -229,7 +226,7 @@ namespace TELLAREX.Configurator.UI
                             catch
                             {
                             }
-                            DispatcherHelper.CheckBeginInvokeOnUI(() => Messenger.Default.Send(
+                            GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(
                                                     new GTAskUserMessage("Dialog_Migration_Succ",
                                                         "Dialog_Migration_Succ_Info", null, EnvName.Text.Split('|')[0].Trim(),
                                                         MessageDialogStyle.Affirmative,
@@ -239,7 +236,7 @@ namespace TELLAREX.Configurator.UI
                         {
                             // Any exception above stops the remaining steps and its message is
                             // shown instead.
-                            DispatcherHelper.CheckBeginInvokeOnUI(() => Messenger.Default.Send(
+                            GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(
                                                     new GTAskUserMessage("Dialog_Migration_Succ_Error",
                                                         "Global_Empty", null, ex.Message,
                                                         MessageDialogStyle.Affirmative,

@@ -6,8 +6,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Navigation;
-using GalaSoft.MvvmLight.Messaging;
-using GalaSoft.MvvmLight.Threading;
+using Shared.Messages.Impl;
+using Shared.Threading;
 using GARDENOR.Shared.Messages;
 using TELLAREX.ViewModel.Controls;
 using TELLAREX.ViewModel.Controls.Impl;
@@ -52,10 +52,10 @@ namespace TELLAREX.Configurator.UI
             InitParent(HelpBrowser);
 
             GTNavigation.Frame.NavigationService.Navigated += NavigationService_LoadCompleted;
-            Messenger.Default.Register<GTAskUserMessage>(this, SetWebBrowser);
-            Messenger.Default.Register<GTShowFlyout>(this, ShowHideBrowser);
-            Messenger.Default.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
-            Messenger.Default.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
+            GTMessenger.Register<GTAskUserMessage>(this, SetWebBrowser);
+            GTMessenger.Register<GTShowFlyout>(this, ShowHideBrowser);
+            GTMessenger.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
+            GTMessenger.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
 
             _step = 0;
             // The FlipView's own arrows are hidden, so steps change only through Next and Back.
@@ -223,7 +223,7 @@ namespace TELLAREX.Configurator.UI
                 Logger.Error(exception);
                 // Any exception while reading the folders leads to the admin-permission dialog,
                 // and confirming it returns home.
-                Messenger.Default.Send(new GTAskUserMessage("Tellarex_Needs_Admin_Permissions", "Tellarex_Please_Start_As_Admin",
+                GTMessenger.Send(new GTAskUserMessage("Tellarex_Needs_Admin_Permissions", "Tellarex_Please_Start_As_Admin",
                     MessageDialogStyle.Affirmative, _ => BackToHome(), GTAskUserMessage.OkCancelDialogSettings));
             }
         }
@@ -243,7 +243,7 @@ namespace TELLAREX.Configurator.UI
             var cadVersion = (CadSystem.SelectedValue as ComboBoxItem)?.Name ?? "";
             var selectedVersion = (string)InstalledVersionsBox.SelectedItem;
             var sourceRootDir = Path.Combine(vm.InstallDepot, vm.AviInstallationsDict[selectedVersion]);
-            Messenger.Default.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation("Tellarex_Add_Components"), "",
+            GTMessenger.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation("Tellarex_Add_Components"), "",
                 () =>
                 {
                     #region Build Content-List
@@ -322,7 +322,7 @@ namespace TELLAREX.Configurator.UI
 
                         // Success and failure dialogs are sent through the dispatcher because
                         // controls such as EnvName may only be read on the UI thread.
-                        DispatcherHelper.CheckBeginInvokeOnUI(() => Messenger.Default.Send(new GTAskUserMessage("Dialog_Create_Environment_Succ", "Dialog_Update_Succ_Msg", null, new object[] { selectedVersion, EnvName.Text.Split('|')[0].Trim() }, MessageDialogStyle.Affirmative, _ =>
+                        GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(new GTAskUserMessage("Dialog_Create_Environment_Succ", "Dialog_Update_Succ_Msg", null, new object[] { selectedVersion, EnvName.Text.Split('|')[0].Trim() }, MessageDialogStyle.Affirmative, _ =>
                         {
                             CheckUpdateToNewLayout(targetDir, selectedVersion);
                             BackToHome();
@@ -330,7 +330,7 @@ namespace TELLAREX.Configurator.UI
                     }
                     catch (Exception ex)
                     {
-                        DispatcherHelper.CheckBeginInvokeOnUI(() => Messenger.Default.Send(new GTAskUserMessage("Dialog_Create_Environment_Failed", "Global_Empty", null, ex, MessageDialogStyle.Affirmative, _ => BackToHome(), GTAskUserMessage.OkCancelDialogSettings)));
+                        GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(new GTAskUserMessage("Dialog_Create_Environment_Failed", "Global_Empty", null, ex, MessageDialogStyle.Affirmative, _ => BackToHome(), GTAskUserMessage.OkCancelDialogSettings)));
                     }
                 })
             );
@@ -475,7 +475,7 @@ namespace TELLAREX.Configurator.UI
             {
                 // A finalizer runs off the UI thread, so the unsubscribe is marshalled to the
                 // dispatcher. Exceptions are dropped because a finalizer must not throw.
-                DispatcherHelper.CheckBeginInvokeOnUI(() => GTNavigation.Frame.NavigationService.Navigated -= NavigationService_LoadCompleted);
+                GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTNavigation.Frame.NavigationService.Navigated -= NavigationService_LoadCompleted);
             }
             catch
             {

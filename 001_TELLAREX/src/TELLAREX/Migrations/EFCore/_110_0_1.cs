@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace TELLAREX.Migrations.EFCore
 {
     /// <inheritdoc />
-    public partial class _110_0_1 : Migration
+    public partial class _110_0_1 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)

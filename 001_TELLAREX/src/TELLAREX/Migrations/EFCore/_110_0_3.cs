@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace TELLAREX.Migrations.EFCore
 {
     /// <inheritdoc />
-    public partial class _110_0_3 : Migration
+    public partial class _110_0_3 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)

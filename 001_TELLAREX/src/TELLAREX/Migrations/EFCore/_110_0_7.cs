@@ -12,7 +12,7 @@ namespace TELLAREX.Migrations.EFCore
 {
     [DbContext(typeof(SutEntities))]
     [Migration("20240508113534_110_0_7")]
-    public class _110_0_7 : Migration
+    public class _110_0_7 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)

@@ -11,7 +11,7 @@ namespace TELLAREX.Migrations.EFCore
     /// <inheritdoc />
     [DbContext(typeof(SutEntities))]
     [Migration("20240523103904_110_0_8")]
-    public class _110_0_8 : Migration
+    public class _110_0_8 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)

@@ -15,7 +15,7 @@ namespace TELLAREX.Migrations.EFCore
     /// </summary>
     [DbContext(typeof(SutEntities))]
     [Migration("20240606095459_110_0_9")]
-    public class _110_0_9 : Migration
+    public class _110_0_9 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <summary>
         /// Down reverses Up. It removes the three credential columns and turns the widened columns

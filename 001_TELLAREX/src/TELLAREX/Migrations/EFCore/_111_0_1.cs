@@ -13,7 +13,7 @@ namespace TELLAREX.Migrations.EFCore
     /// </summary>
     [DbContext(typeof(SutEntities))]
     [Migration("20240729063527_111_0_1")]
-    public class _111_0_1 : Migration
+    public class _111_0_1 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <summary>
         /// Rolling back to the previous migration runs this empty body, so neither deleted projects

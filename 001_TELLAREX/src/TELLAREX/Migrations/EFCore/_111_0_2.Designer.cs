@@ -11,7 +11,7 @@ namespace TELLAREX.Migrations.EFCore;
 
 [DbContext(typeof(SutEntities))]
 [Migration("20240903133803_111_0_2")]
-public partial class _111_0_2 : Migration
+public partial class _111_0_2 : Microsoft.EntityFrameworkCore.Migrations.Migration
 {
     protected override void BuildTargetModel(ModelBuilder modelBuilder)
     {

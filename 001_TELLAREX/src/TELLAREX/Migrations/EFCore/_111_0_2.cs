@@ -9,7 +9,7 @@ namespace TELLAREX.Migrations.EFCore;
 [SuppressMessage("ReSharper", "IdentifierTypo")]
 [SuppressMessage("ReSharper", "StringLiteralTypo")]
 [SuppressMessage("ReSharper", "CommentTypo")]
-public partial class _111_0_2 : Migration
+public partial class _111_0_2 : Microsoft.EntityFrameworkCore.Migrations.Migration
 {
     /// <summary>
     /// Dropping these columns discards their stored values, so re-applying Up restores only the

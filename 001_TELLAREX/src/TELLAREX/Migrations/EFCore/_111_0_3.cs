@@ -11,7 +11,7 @@ namespace TELLAREX.Migrations.EFCore
     /// <inheritdoc />
     [DbContext(typeof(SutEntities))]
     [Migration("20240910135220_111_0_3")]
-    public class _111_0_3 : Migration
+    public class _111_0_3 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)

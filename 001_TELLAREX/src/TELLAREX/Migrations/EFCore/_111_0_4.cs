@@ -17,7 +17,7 @@ namespace TELLAREX.Migrations.EFCore
     [DbContext(typeof(SutEntities))]
     [Migration("20241104081910_111_0_4")]
     /// <inheritdoc />
-    public class _111_0_4 : Migration
+    public class _111_0_4 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)

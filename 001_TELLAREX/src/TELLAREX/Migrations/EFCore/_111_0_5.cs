@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace TELLAREX.Migrations.EFCore
 {
     /// <inheritdoc />
-    public partial class _111_0_5 : Migration
+    public partial class _111_0_5 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)

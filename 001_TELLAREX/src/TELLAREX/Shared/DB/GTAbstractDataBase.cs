@@ -1,6 +1,5 @@
 using NLog;
 using System;
-using System.Data.SQLite;
 using System.IO;
 
 

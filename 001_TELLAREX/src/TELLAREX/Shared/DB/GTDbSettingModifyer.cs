@@ -20,7 +20,7 @@ namespace TELLAREX.Shared.DB
     /// </summary>
     public static class GTDbSettingModifyer
     {
-        private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(App).ToString());
+        private static readonly NLog.Logger Logger = NLog.LogManager.GetLogger(typeof(GTDbSettingModifyer).ToString());
         public static void CreateGlobalSystemEnv(string db)
         {
             using (var conn = CreateConnection(db))
@@ -186,9 +186,9 @@ namespace TELLAREX.Shared.DB
 
         private static IEnumerable<Type> GetClassesOfType(Type type)
         {
-            // Assemblies whose types cannot be loaded contribute nothing instead of aborting the
-            // scan.
-            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(s => { try { return s.GetTypes(); } catch { return new Type[] { }; } }).Where(p => type.IsAssignableFrom(p) && !p.IsInterface && !p.IsAbstract);
+            // Assemblies whose types cannot be loaded contribute those that can (TELLAREX's own where
+            // the WPF assemblies are missing) instead of aborting the scan.
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(s => { try { return s.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null); } catch { return new Type[] { }; } }).Where(p => type.IsAssignableFrom(p) && !p.IsInterface && !p.IsAbstract);
         }
 
 

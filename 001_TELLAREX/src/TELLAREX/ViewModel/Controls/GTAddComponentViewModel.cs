@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using TELLAREX.ViewModel.Controls.Impl;
-using Shared.Commands;
 using Shared.Extensions;
 using Shared.Util;
 

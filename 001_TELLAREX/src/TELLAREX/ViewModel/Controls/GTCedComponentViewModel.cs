@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
-using Shared.Commands;
 using Shared.Extensions;
-using Shared.GARDENOR.Config;
 using Shared.i18n;
-using Shared.Identify;
 using Shared.Messages.Impl;
 using Shared.Util;
 using Shared.ViewModel;
@@ -129,16 +126,15 @@ namespace TELLAREX.ViewModel.Controls
         /// </summary>
         protected static string OpenFolderDialog(string rootDir)
         {
-            Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog openFolder =
-                new Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog
+            Microsoft.Win32.OpenFolderDialog openFolder =
+                new Microsoft.Win32.OpenFolderDialog
                 {
                     InitialDirectory = rootDir,
-                    IsFolderPicker = true,
                     Multiselect = false
                 };
 
-            return openFolder.ShowDialog() == Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogResult.Ok
-                ? openFolder.FileName
+            return openFolder.ShowDialog() == true
+                ? openFolder.FolderName
                 : null;
         }
 

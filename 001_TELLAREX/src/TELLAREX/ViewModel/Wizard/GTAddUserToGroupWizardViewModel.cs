@@ -1,6 +1,5 @@
 using TELLAREX.Worker;
-using Shared.Layout;
-using Shared.Localizer;
+using Shared.Extensions;
 using Shared.Util;
 using Shared.ViewModel;
 using System;

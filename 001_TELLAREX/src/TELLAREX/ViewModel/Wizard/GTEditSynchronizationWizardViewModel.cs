@@ -1,8 +1,5 @@
 using Shared.ViewModel;
-using DataAccess.EFModels;
 using Microsoft.EntityFrameworkCore;
-using Shared.Enums.GENERAL;
-using Shared.Enums.LIC_SERVER;
 using Shared.Enums.SUT;
 using Shared.Extensions;
 using Shared.Messages;

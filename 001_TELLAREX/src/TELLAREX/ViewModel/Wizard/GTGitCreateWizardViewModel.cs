@@ -1,5 +1,4 @@
 using Shared.ViewModel;
-using Shared.Enums.GENERAL;
 using Shared.Enums.SUT;
 using Shared.Extensions;
 using Shared.Util;

@@ -1,7 +1,4 @@
-using DataAccess.EFModels;
-using DataAccess.EFModels.LOCAL;
 using Microsoft.EntityFrameworkCore;
-using Shared.Constants;
 using NLog;
 using Shared.ViewModel;
 using Shared.Extensions;
@@ -11,11 +8,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using TELLAREX.Worker;
-using Shared.Enums.GENERAL;
 using System.IO.Packaging;
 using Shared;
 using System.Windows;
-using Shared.Enums.BACKEND;
 using System.Collections.Concurrent;
 
 namespace TELLAREX.ViewModel.Wizard

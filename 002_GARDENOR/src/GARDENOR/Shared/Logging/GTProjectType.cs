@@ -1,4 +1,4 @@
-namespace GARDENOR.Shared.Logging
+namespace GARDENOR.Shared.DApp.Generic
 {
     /// <summary>
     /// Carries no display-name keys; the default value is Creo.

@@ -1,5 +1,4 @@
  using CommunityToolkit.Mvvm.ComponentModel;
- using Database.DBContext;
 
  using PostSharp.Aspects;
  using PostSharp.Aspects.Advices;
@@ -7,8 +6,6 @@
 
  using Shared.Enums;
  using Shared.Enums.SUT;
- using Shared.Exceptions;
- using Shared.Utils;
  using App_CED.DApp.CoCreate.Enum;
  using System;
  using System.ComponentModel.DataAnnotations;
@@ -18,7 +15,6 @@
  using System.Windows;
  using System.Windows.Controls;
  using Newtonsoft.Json.Linq;
- using static App_CED.DAppContext;
 
  namespace Database.Model.Templates.System
  {

@@ -1,4 +1,3 @@
-using App_Inventor.DApp.Inventor.Interfaces;
 using PostSharp.Aspects;
 using PostSharp.Aspects.Advices;
 using PostSharp.Serialization;

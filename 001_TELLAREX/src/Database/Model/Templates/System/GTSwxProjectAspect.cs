@@ -1,4 +1,3 @@
-using Shared.GTFramework;
 using System;
 using Shared.DApp;
 using PostSharp.Serialization;

@@ -9,7 +9,6 @@ using PostSharp.Patterns;
 using PostSharp.Patterns.Model;
 using PostSharp.Serialization;
 
-using Database.Helpers;
 
 using App_SolidWorks.DApp.SolidWorks.Enums;
 using Shared.Enums.SUT;

@@ -86,10 +86,12 @@ namespace GARDENOR.Shared.DB.Model
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             // Passing a connection object rather than a string means the context does not own that
-            // connection, so Close handles it explicitly.
+            // connection, so Close handles it explicitly. Migrate() also runs where the entity
+            // classes drift from the migrations' snapshot, which EF Core otherwise refuses.
             optionsBuilder.UseSqlite(_connection)
                 .ConfigureWarnings(warnings => warnings.Ignore(
-                    RelationalEventId.NonTransactionalMigrationOperationWarning));
+                    RelationalEventId.NonTransactionalMigrationOperationWarning,
+                    RelationalEventId.PendingModelChangesWarning));
         }
 
         /// <summary>

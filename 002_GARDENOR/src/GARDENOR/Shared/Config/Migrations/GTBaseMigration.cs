@@ -142,7 +142,7 @@ namespace GARDENOR.Shared.Config.Migrations {
 	/// Down does nothing, so rolling back any derived migration leaves the schema unchanged unless
 	/// that migration overrides Down.
 	/// </summary>
-	public abstract class GTNoBackMigration : Migration {
+	public abstract class GTNoBackMigration : FluentMigrator.Migration {
 		public override void Down() {
 			//	nothing is to do here
 		}

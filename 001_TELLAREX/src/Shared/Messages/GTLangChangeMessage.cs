@@ -1,0 +1,8 @@
+namespace Shared.Messages;
+
+/// <summary>
+/// The user picked a language. Carries no data.
+/// </summary>
+public class GTLangChangeMessage
+{
+}

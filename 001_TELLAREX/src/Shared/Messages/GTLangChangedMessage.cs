@@ -1,0 +1,8 @@
+namespace Shared.Messages;
+
+/// <summary>
+/// The language has been switched. Carries no data.
+/// </summary>
+public class GTLangChangedMessage
+{
+}

@@ -1,0 +1,8 @@
+namespace Shared.ViewModel.MenuItem;
+
+public interface IGTMenuItem
+{
+    bool IsNavigation { get; }
+
+    System.Uri NavigationDestination { get; }
+}

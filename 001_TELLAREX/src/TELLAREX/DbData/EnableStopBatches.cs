@@ -1,0 +1,13 @@
+using Shared.Enums.SUT;
+
+namespace TELLAREX.DbData
+{
+    /// <summary>
+    /// Stored code of the EnableStopBatches switch of an application table; UseSystemEnv defers to
+    /// the system environment, like <see cref="GTYesNo.Inherit"/>.
+    /// </summary>
+    public enum EnableStopBatches
+    {
+        UseSystemEnv = (int)GTYesNo.Inherit
+    }
+}

@@ -1,0 +1,85 @@
+using FluentMigrator.Runner;
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.DependencyInjection;
+using TELLAREX.Migrations;
+using TELLAREX.Worker;
+
+namespace TELLAREX.Tests
+{
+    /// <summary>
+    /// A stage's sut.db at FluentMigrator version 87, keyed as the program opens it: the tables the
+    /// version-1 migrations rebuild, made by their own creation code, then TELLAREX's migrations on
+    /// the 2017 path (the one tag naming a variant at each of versions 1, 49 and 56).
+    /// </summary>
+    public sealed class SutDbFixture : IDisposable
+    {
+        /// <summary>
+        /// The placeholder key GTDbSettingModifyer opens sut.db with.
+        /// </summary>
+        public const string Key = "<db-password>";
+
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "sutdb-" + Guid.NewGuid().ToString("N"));
+        private readonly string _version87;
+
+        public SutDbFixture()
+        {
+            Directory.CreateDirectory(_dir);
+            _version87 = Path.Combine(_dir, "sut.db");
+            using (var scope = GTDbWorker.CreateServices(_version87, "2017").CreateScope())
+            {
+                scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new BeforeVersion1());
+            }
+            GTDbWorker.DoDbMigrations(_version87, "2017");
+            using (var connection = new SqliteConnection("Data Source=" + _version87))
+            {
+                connection.Open();
+                using var command = connection.CreateCommand();
+                command.CommandText = $"PRAGMA rekey = '{Key}';";
+                command.ExecuteNonQuery();
+            }
+            SqliteConnection.ClearAllPools();
+        }
+
+        /// <summary>
+        /// A copy of the version-87 database in a folder of its own.
+        /// </summary>
+        public string NewDb()
+        {
+            var db = Path.Combine(_dir, Guid.NewGuid().ToString("N"), "sut.db");
+            Directory.CreateDirectory(Path.GetDirectoryName(db));
+            File.Copy(_version87, db);
+            return db;
+        }
+
+        public static string ConnectionString(string db) => $"Data Source={db};Password={Key};";
+
+        public void Dispose()
+        {
+            SqliteConnection.ClearAllPools();
+            Directory.Delete(_dir, true);
+        }
+
+        /// <summary>
+        /// The old tables that version 1 renames and copies, in the layout of its creation code.
+        /// </summary>
+        private sealed class BeforeVersion1 : GTAbstractBaseCreation
+        {
+            public override void Up()
+            {
+                DoCreateCmpGrp();
+                DoCreateComputer();
+                DoCreatePrgGrpDetails();
+                DoCreatePrj();
+                DoCreatePrjDetailsCmp();
+                DoCreatePrjDetailUsr();
+                DoCreatePrjEnvAdd();
+                DoCreatePrjGrp();
+                DoCreatePrjRights();
+                DoCreateSysEnv();
+                DoCreateSysEnvAdd();
+                DoCreateUsr();
+                DoCreateUsrGrp();
+            }
+        }
+    }
+}
