@@ -40,6 +40,21 @@ public class GTGlobals : GTAbstractGlobals
     /// </summary>
     public static DB.Model.GTTblSystemEnv SystemEnv { get; set; }
 
+    /// <summary>
+    /// The rights of GARDENOR's user, set by its start.
+    /// </summary>
+    public static GTUserRights UserRights { get; set; }
+
+    /// <summary>
+    /// GARDENOR's licences, asked of the licence server.
+    /// </summary>
+    public static License.GTLicenseManager LicenseManager { get; } = new License.GTLicenseManager();
+
+    /// <summary>
+    /// Whether the advanced extension licence is granted (it opens config files in the config editor).
+    /// </summary>
+    public static bool HasAdvExtLic => LicenseManager.CheckLicense(License.GTLicenseManager.AdvancedExtensionFeature);
+
     public static Shared.Config.GTAbstractConfig Config
     {
         get { return ConfigImpl; }

@@ -29,6 +29,7 @@ public partial class App
     protected override void OnStartup(StartupEventArgs e)
     {
         GTDispatcherHelper.Initialize();
+        GTContextProvider.AppContext.Init();
             
         // Must run before CmdArgs is used below, because the argument handler is reached through
         // GTGlobals.
@@ -125,7 +126,7 @@ public partial class App
         // Centres the text inside a 66-character frame. For example, a 10-character title gives
         // (64-10)/2 = 27 spaces on each side. The trailing padding fixes up odd lengths, and text
         // over 64 characters makes the padding count negative, which throws.
-        string title = "| " + new string(' ', (64 - Properties.Resources.AppTitle.Length)/2) + Properties.Resources.AppTitle + new string(' ', (64 - Properties.Resources.AppTitle.Length)/2);
+        string title = "| " + new string(' ', (64 - TELLAREX.Properties.Resources.AppTitle.Length)/2) + TELLAREX.Properties.Resources.AppTitle + new string(' ', (64 - TELLAREX.Properties.Resources.AppTitle.Length)/2);
         Logger.Info("{0}{1} |", title, new string(' ', 66 - title.Length));
         string version = $"Version: {typeof(App).Assembly.GetName().Version}";
         // MainModule can be null; in that case the line shows only "Build: " with no file version.

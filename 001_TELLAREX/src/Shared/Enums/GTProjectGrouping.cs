@@ -2,7 +2,8 @@ namespace Shared.Enums;
 
 /// <summary>
 /// Project group types (TblCustomProjectGroup.GroupType). The numbers up to 106 are those the
-/// migrations seed; 102 and 103 were given up when Direct Modeling and Drafting moved to 4 and 5.
+/// migrations seed; 102 and 103 were given up when Direct Modeling and Drafting moved to 4 and 5,
+/// and 107 is Creo View (GTMultipleChanges), so Inventor takes 113.
 /// </summary>
 public enum GTProjectGrouping
 {
@@ -16,7 +17,7 @@ public enum GTProjectGrouping
     Schematics = 104,
     KeyShot = 105,
     DesignX = 106,
-    Inventor = 107,
+    Inventor = 113,
     SolidWorks = 108,
     AutoCad = 109,
     AutoCadArchitecture = 110,

@@ -23,6 +23,14 @@ public static class GTAppUtil
         return appSystem.Length == 0 ? appSystem : char.ToUpper(appSystem[0]) + appSystem.Substring(1);
     }
 
+    /// <summary>
+    /// The config editor (GENIUS TOOLS Config Editor) in the stage's apps folder, beside gtfc.
+    /// </summary>
+    public static string GetConfigEditor()
+    {
+        return Path.Combine(GetRootDir(), "apps", "gtce", "gtce.exe");
+    }
+
     public static string GetDatabaseFile(string name, string rootDir, bool create)
     {
         return Path.Combine(GetDatabaseFolder(rootDir, create), name);

@@ -38,7 +38,7 @@ namespace TELLAREX.UI
             // The selection is read on the UI thread and captured by the progress action. If
             // nothing is selected it is null, and the Split below throws inside the action.
             var selectedVersion = (string)InstalledVersionsBox.SelectedItem;
-            GTMessenger.Send(new GTShowProgressDialogMessage(
+            GTMessenger.Send(new GTOpenProgressDialogMessage(
                 GTShowMessageConst.Upgrade, $"Upgrading {_name}", "", () => {
 
                     // Only the part before the first '/' is used, as the depot folder name.
@@ -93,7 +93,7 @@ namespace TELLAREX.UI
                         GTDbWorker.DoWork(file, true);
                     }
 
-                    GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, false));
+                    GTMessenger.Send(new GTCloseProgressDialogMessage(GTShowMessageConst.Upgrade));
                     // The refresh is dispatched to the UI thread, because the view model belongs
                     // to the UI.
                     GTDispatcherHelper.CheckBeginInvokeOnUI(FetchData);

@@ -3,7 +3,7 @@ using System.ServiceModel;
 using Shared;
 using Shared.Messages;
 using Shared.Threading;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 
 namespace GARDENOR.Comm
 {

@@ -1,8 +1,9 @@
 using Shared;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using Shared.Messages;
 using System.IO;
 using GARDENOR.Shared.DB;
+using AppStatus = Shared.AppStatus;
 
 namespace GARDENOR.Comm {
     public partial class GTSatelliteServiceContract : IGTSatelliteService {

@@ -6,9 +6,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using GalaSoft.MvvmLight.Messaging;
-using GARDENOR.Control.Generic;
-using GARDENOR.Environment;
+using Shared.Messages.Impl;
 using GARDENOR.Sync.Generic;
 using log4net;
 using Shared;
@@ -16,6 +14,7 @@ using Shared.Extensions;
 using Shared.Messages;
 using Shared.Sync;
 using Shared.Sync.Result;
+using AppStatus = Shared.AppStatus;
 
 namespace GARDENOR.Sync
 {
@@ -67,7 +66,7 @@ namespace GARDENOR.Sync
         public bool CheckForLockFile()
         {
             if (!SourceFileHandler.CheckForLockFile()) return false;
-            Messenger.Default.Send(new GTAddAppStatus(AppStatus.GTAppStates.SyncAlertServerUpdate));
+            GTMessenger.Send(new GTAddAppStatus(AppStatus.GTAppStates.SyncAlertServerUpdate));
             Logger.WarnFormat("Sync is pasued, environment is locked on server.");
             return true;
         }
@@ -77,7 +76,7 @@ namespace GARDENOR.Sync
             // The running status is raised only when there are both folders to create and files to
             // copy.
             if (this._dirsToCreate.Count > 0 && this._toCopy.Count > 0)
-                Messenger.Default.Send(new GTAddAppStatus(syncRunningFlag));
+                GTMessenger.Send(new GTAddAppStatus(syncRunningFlag));
 
             Logger.DebugFormat("Starting Sync Task Syncer for {0}", this._name);
             // Break stops new iterations from starting, but the iteration that saw the pause still
@@ -133,9 +132,9 @@ namespace GARDENOR.Sync
                 }
                 catch (Exception e)
                 {
-                    Logger.ErrorFormat("Error checking difference {0} / {1} Couse: {2}", testFile, SourceFileHandler.Files, e.Message);
+                    Logger.ErrorFormat("Error checking difference {0} / {1} Couse: {2}", testFile, fi.FullName, e.Message);
                     Logger.Debug(e);
-                    Messenger.Default.Send(new GTAddSyncResultMessage(new BelneVanError(this._name, testFile, e)));
+                    GTMessenger.Send(new GTAddSyncResultMessage(new BelneVanError(this._name, testFile, e)));
                 }
             });
         }

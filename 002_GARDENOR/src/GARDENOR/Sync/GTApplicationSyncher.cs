@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using GalaSoft.MvvmLight.Messaging;
+using Shared.Messages.Impl;
 using GARDENOR.Shared.Messages;
 using Shared;
 using Shared.AppStatus;
@@ -111,15 +111,15 @@ namespace GARDENOR.Sync
                     .Destination))) ||
                 !Directory.Exists(GTAppUtil.GetDatabaseFolder(SyncWorker.DestinationFileHandler.Destination, false)))
             {
-                Messenger.Default.Send(new GTShowProgressDialogMessage(
+                GTMessenger.Send(new GTOpenProgressDialogMessage(
                     GTShowMessageConst.Sync,
                     GTLangUtil.GetTranslation("Dialog_FirstSync"),
                     GTLangUtil.GetTranslation("Dialog_FirstSyncPleaseWait"),
                     null));
                 Directory.CreateDirectory(SyncWorker.DestinationFileHandler.Destination);
-                Messenger.Default.Send(new GTAddAppStatus(GTAppStates.NeedsRestart));
-                Messenger.Default.Send(new GTAddAppStatus(GTAppStates.InitSync));
-                Messenger.Default.Send(new GTStopMessengerMsg());
+                GTMessenger.Send(new GTAddAppStatus(GTAppStates.NeedsRestart));
+                GTMessenger.Send(new GTAddAppStatus(GTAppStates.InitSync));
+                GTMessenger.Send(new GTStopMessengerMsg());
                 Syncher.IsProgressShown = true;
             }
             else if (IsChangingDetected())
@@ -136,14 +136,14 @@ namespace GARDENOR.Sync
                     GTGlobals.AppStatus.Contains(GTAppStates.UpdateFailed))
                     return;
 
-                Messenger.Default.Send(new GTShowProgressDialogMessage(
+                GTMessenger.Send(new GTOpenProgressDialogMessage(
                     GTShowMessageConst.Sync,
                     GTLangUtil.GetTranslation("Dialog_NewerVersionFound"),
                     GTLangUtil.GetTranslation("Dialog_NewerVersionFoundPleaseWait"),
                     null
                 ));
-                Messenger.Default.Send(new GTAddAppStatus(GTAppStates.NeedsRestart));
-                Messenger.Default.Send(new GTStopMessengerMsg());
+                GTMessenger.Send(new GTAddAppStatus(GTAppStates.NeedsRestart));
+                GTMessenger.Send(new GTStopMessengerMsg());
 
             }
         }

@@ -1,3 +1,4 @@
+using Shared;
 using Shared.AppStatus;
 using Shared.Extensions;
 using Shared.Sync;

@@ -1,5 +1,6 @@
 using GARDENOR.Sync.Generic;
 using Shared;
+using AppStatus = Shared.AppStatus;
 
 namespace GARDENOR.Sync
 {

@@ -2,9 +2,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
-using GARDENOR.Environment;
 using GARDENOR.Sync.Generic;
 using Shared;
+using AppStatus = Shared.AppStatus;
 
 namespace GARDENOR.Sync
 {

@@ -1,10 +1,11 @@
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
-using GalaSoft.MvvmLight.Messaging;
+using Shared.Messages.Impl;
 using GARDENOR.Sync.Generic;
 using Shared;
 using Shared.Messages;
+using AppStatus = Shared.AppStatus;
 
 namespace GARDENOR.Sync
 {
@@ -54,11 +55,11 @@ namespace GARDENOR.Sync
                 {
                     Logger.InfoFormat("Creo is running disable sync of toolkit applications.");
                     Disabled = true;
-                    Messenger.Default.Send(new GTAddAppStatus(AppStatus.GTAppStates.XtopFound));
+                    GTMessenger.Send(new GTAddAppStatus(AppStatus.GTAppStates.XtopFound));
                 }
                 else
                 {
-                    Messenger.Default.Send(new GTRemoveAppStatus(AppStatus.GTAppStates.XtopFound));
+                    GTMessenger.Send(new GTRemoveAppStatus(AppStatus.GTAppStates.XtopFound));
                 }
             }
             catch

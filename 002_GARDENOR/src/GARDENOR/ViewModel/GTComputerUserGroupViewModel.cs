@@ -4,6 +4,7 @@ using System.Linq;
 using GARDENOR.Shared.DB;
 using GARDENOR.Shared.DB.DTO;
 using Shared.DB.DTO;
+using Shared.DB.Enums;
 
 namespace GARDENOR.ViewModel {
 	public class GTComputerUserGroupViewModel : ObservableCollection<GTSimpleGroupDto> {

@@ -6,7 +6,7 @@ using Shared.DB.Model;
 using GARDENOR.Shared.ViewModel;
 using GARDENOR.Shared.ViewModel.Group;
 using Shared.ViewModel;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.DependencyInjection;
 
 namespace GARDENOR.ViewModel {
     /// <summary>
@@ -25,6 +25,7 @@ namespace GARDENOR.ViewModel {
             GroupId = groupId;
             Query = query.Query;
             Comment = query.Comment;
+            Locked = query.Locked == 1;
             _init = true;
         }
 

@@ -6,8 +6,8 @@ using GARDENOR.Shared.DB;
 using Shared.DB.Model;
 using Shared.ViewModel;
 using Shared.DApp.Generic;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Messaging;
 
 namespace GARDENOR.ViewModel {
     /// <summary>
@@ -43,9 +43,9 @@ namespace GARDENOR.ViewModel {
         public long GroupId {
             get => _groupId;
             set {
-                // Fetch runs only when the id actually changes; assigning the current id again
-                // does not reload.
-                if (SetProperty<long>(ref _groupId, value)) Fetch();
+                // Assigning the current id again reloads as well, so a reload picks up changes.
+                SetProperty<long>(ref _groupId, value);
+                Fetch();
             }
         }
         public ObservableCollection<IGTGenericProject> PrjList {

@@ -1,9 +1,9 @@
 using GARDENOR.Core;
 using GARDENOR.Shared.ViewModel;
 using Shared.ViewModel;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Messaging;
-using Microsoft.Toolkit.Mvvm.Messaging.Messages;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging.Messages;
 
 namespace GARDENOR.ViewModel {
 	public class GTToolKitViewModel : GTBindableBaseNoValidation {

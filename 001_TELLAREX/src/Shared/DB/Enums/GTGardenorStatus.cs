@@ -5,4 +5,8 @@ namespace Shared.DB.Enums;
 /// </summary>
 public enum GTGardenorStatus
 {
+    /// <summary>
+    /// IntValue 1 while the stage sends telemetry (GTDbWorker.Get/SetTelemetry).
+    /// </summary>
+    Telemetry = 1
 }

@@ -49,7 +49,8 @@ namespace TELLAREX.Configurator.UI
             // Setting the index raises ChangeType, which copies it back to SyncType and runs
             // Validate.
             SyncTypeBox.SelectedIndex = (DataContext as GTEditSynchronizationWizardViewModel)?.SyncType ?? 0;
-            GTMessenger.Register<GTShowProgressDialogMessage>(this, ShowHideBrowser);
+            GTMessenger.Register<GTOpenProgressDialogMessage>(this, HideBrowser);
+            GTMessenger.Register<GTCloseProgressDialogMessage>(this, ShowBrowser);
             Navigate("sync_page1.html");
         }
 

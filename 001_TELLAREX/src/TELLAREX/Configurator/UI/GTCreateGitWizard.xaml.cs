@@ -125,13 +125,13 @@ namespace TELLAREX.Configurator.UI
                 env       = EnvName.Text.Split('|')[0].Trim();
                 targetDir = Path.Combine(viewModel.CadPoolPath, env);
                 // Stops before any Git work when the environment's database is reported as locked.
-                if (GTDbWorker.CheckDbLocked(targetDir, nameof(Resources.Tellarex_Create_Git_NotPossible)))
+                if (GTDbWorker.CheckDbLocked(targetDir, "Tellarex_Create_Git_NotPossible"))
                     return;
             }
 
             var viewModel2 = DataContext as GTGitCreateWizardViewModel;
             var baseUrl = viewModel2.GitServer.Trim().TrimEnd('/');
-            GTMessenger.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation(nameof(Resources.Tellarex_Create_Git_Repo)), () =>
+            GTMessenger.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation("Tellarex_Create_Git_Repo"), () =>
             {
                 // This flag records whether the ".auth" file was missing before the run. The error
                 // path uses it to delete only a file that this run may have created.
@@ -139,7 +139,7 @@ namespace TELLAREX.Configurator.UI
                 try
                 {
                     Logger.Info("Start creating Git environment {0}", env);
-                    GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation(nameof(Resources.Tellarex_Git_Admin)), null));
+                    GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation("Tellarex_Git_Admin"), null));
                     
                     var sourcePath = System.IO.Path.Combine(GTAppUtil.GetInstallDepot(), "git_latest", ".auth");
                     addRoot = !File.Exists(sourcePath);
@@ -154,7 +154,7 @@ namespace TELLAREX.Configurator.UI
                     // runs from the progress dialog's action.
                     GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        GTMessenger.Send(new GTAskUserMessage("Global_Success", nameof(Resources.Tellarex_Create_Git_Success), "", env, MessageDialogStyle.Affirmative, r => BackToHome(), null));
+                        GTMessenger.Send(new GTAskUserMessage("Global_Success", "Tellarex_Create_Git_Success", "", env, MessageDialogStyle.Affirmative, r => BackToHome(), null));
                     });
                 }
                 catch (Exception ex)
@@ -166,7 +166,7 @@ namespace TELLAREX.Configurator.UI
 
                     GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        GTMessenger.Send(new GTAskUserMessage("Global_Error", nameof(Resources.Tellarex_Create_Git_Failed), "", ex.Message, MessageDialogStyle.Affirmative));
+                        GTMessenger.Send(new GTAskUserMessage("Global_Error", "Tellarex_Create_Git_Failed", "", ex.Message, MessageDialogStyle.Affirmative));
                     });
 
                     // Removes the ".auth" file again after a failure, but only when it did not
@@ -227,7 +227,7 @@ namespace TELLAREX.Configurator.UI
         private void ValidateEnv(object sender, object textChangedEventArgs)
         {
             var installation = (string)EnvName.SelectedItem;
-            var cadPoolPath = (DataContext as GTEditSynchronizationWizardViewModel)?.CadPoolPath;
+            var cadPoolPath = (DataContext as GTGitCreateWizardViewModel)?.CadPoolPath;
        
             if (!cadPoolPath.IsEmpty() && !installation.IsEmpty())
             {

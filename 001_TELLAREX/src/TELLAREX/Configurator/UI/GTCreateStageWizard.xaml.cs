@@ -86,7 +86,7 @@ namespace TELLAREX.Configurator.UI
             var targetDir = System.IO.Path.Combine(viewModel.CadPoolPath, EnvName.Text.Split('|')[0].Trim());
             var selectedVersion = (string) InstalledVersionsBox.SelectedItem;
             var sourceRootDir   = System.IO.Path.Combine(viewModel.InstallDepot, viewModel.AviInstallationsDict[selectedVersion]);
-            GTMessenger.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation(nameof(Resources.TELLAREX_Create_New_Env)), () =>
+            GTMessenger.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Upgrade, GTLangUtil.GetTranslation("TELLAREX_Create_New_Env"), () =>
             {
                 var foldersToCopy = new List<string>();
                 var foldersToIgnore = new List<string>();
@@ -169,7 +169,7 @@ namespace TELLAREX.Configurator.UI
                     Logger.Error(ex);
                     GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
                     {
-                        GTMessenger.Send(new GTAskUserMessage("Dialog_Create_Environment_Failed", nameof(Resources.Global_Empty), null, ex, MessageDialogStyle.Affirmative, r => BackToHome(), null));
+                        GTMessenger.Send(new GTAskUserMessage("Dialog_Create_Environment_Failed", "Global_Empty", null, ex, MessageDialogStyle.Affirmative, r => BackToHome(), null));
                     });
                 }
 
@@ -213,13 +213,13 @@ namespace TELLAREX.Configurator.UI
 
                 if (!viewModel.InstallDepot.IsEmpty() && !installation.IsEmpty())
                 {
-                    // The step is marked valid when the depot or the version folder does not
-                    // exist, and invalid when both exist.
+                    // The step is marked invalid when the depot or the version folder does not
+                    // exist, and valid when both exist.
                     var newVal = !Directory.Exists(viewModel.InstallDepot);
                     newVal |= !Directory.Exists(System.IO.Path.Combine(viewModel.InstallDepot,
                                                                  viewModel.AviInstallationsDict[installation]));
 
-                    StepsStati[0] = newVal ? GTStepStatus.Valid : GTStepStatus.Invalid;
+                    StepsStati[0] = newVal ? GTStepStatus.Invalid : GTStepStatus.Valid;
                 }
                 else
                 {

@@ -38,7 +38,7 @@ namespace TELLAREX.Configurator.UI
 
         private void Upgrade(object sender, RoutedEventArgs e)
         {
-            GTMessenger.Send(new GTShowProgressDialogMessage(
+            GTMessenger.Send(new GTOpenProgressDialogMessage(
                 GTShowMessageConst.Upgrade, $"Migrate Databases", "", () =>
                     {
 
@@ -54,7 +54,7 @@ namespace TELLAREX.Configurator.UI
                             GTDbWorker.DoWork(Regex.Replace(f, "abs", "sqlite",
                                 RegexOptions.IgnoreCase), true);
                         }
-                        GTMessenger.Send(new GTShowProgressDialogMessage(GTShowMessageConst.Upgrade, false));
+                        GTMessenger.Send(new GTCloseProgressDialogMessage(GTShowMessageConst.Upgrade));
                     })); 
         }
     }

@@ -277,7 +277,7 @@ namespace TELLAREX.Configurator.UI
 
                                                             if (newLayout)
                                                             {
-                                                                GTNewLayoutWorker.MigrateDb(targetDir);
+                                                                GTNewLayoutWorker.MigrateDb(Path.Combine(targetDir, "configuration", "database", "sut.db"));
                                                             }
 
                                                             CheckAndDoUpdateSyncServers(model, sourceRootDir, targetDir);

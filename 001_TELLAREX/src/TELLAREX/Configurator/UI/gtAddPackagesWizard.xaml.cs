@@ -203,15 +203,14 @@ namespace TELLAREX.Configurator.UI
                 // Data folders must end with the CAD name, while project folders below only have
                 // to contain it. An empty CAD name matches every folder.
                 vm.AllDataFolder = Directory.Exists(dataDir)
-                    ? new GTValidationList<GTSelectedDataItem>(Directory.GetDirectories(dataDir, "*" + cadVersion, SearchOption.TopDirectoryOnly).Select(x => new GTSelectedDataItem(Path.GetFileName(x), x, ExistingDataFolder(targetDir))).ToList())
+                    ? new GTValidationList<GTSelectedDataItem>(Directory.GetDirectories(dataDir, "*" + cadVersion, SearchOption.TopDirectoryOnly).Select(x => new GTSelectedDataItem(Path.GetFileName(x), vm.CurrentEnv.Split('|')[0].Trim(), x, ExistingDataFolder(targetDir), [])).ToList())
                     : new GTValidationList<GTSelectedDataItem>(0);
                 vm.AllProjectsFolder = Directory.Exists(prjDir)
                     ? new GTValidationList<GTSelectedProjectItem>(Directory
                         .GetDirectories(prjDir, "*" + cadVersion + "*", SearchOption.TopDirectoryOnly)
                         .Where(x => Path.GetFileName(x) != "_Images").Select(
-                            x => new GTSelectedProjectItem(Path.GetFileName(x), x,
-                                Path.Combine(targetDir, Configuration, Projects, Path.GetFileName(x)),
-                                GTDbWorker.GetExistingProjectNames(sourceRootDir)))
+                            x => new GTSelectedProjectItem(Path.GetFileName(x), vm.CurrentEnv.Split('|')[0].Trim(), x,
+                                GTDbWorker.GetExistingProjectNames(sourceRootDir), ExistingDataFolder(targetDir), []))
                         .ToList())
                     : new GTValidationList<GTSelectedProjectItem>(0);
                 var dirstk = Directory.Exists(tkDir) ? Directory.GetDirectories(tkDir, "*", SearchOption.TopDirectoryOnly).ToList() : new List<string>(0);

@@ -39,6 +39,25 @@ namespace TELLAREX.Migrations.EFCore
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The table Down drops again: this step's target model has it, without AncestorType
+            // (_110_0_2 adds that).
+            migrationBuilder.CreateTable(
+                name: "TblPrjUnitAggregation",
+                columns: table => new
+                {
+                    Id = table.Column<long>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    AncestorId = table.Column<long>(type: "INTEGER", nullable: false),
+                    ItemId = table.Column<long>(type: "INTEGER", nullable: false),
+                    ItemType = table.Column<int>(type: "INTEGER", nullable: false),
+                    Locked = table.Column<int>(type: "INTEGER", nullable: false),
+                    PrjType = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TblPrjUnitAggregation", x => x.Id);
+                });
+
             // Values in this column are discarded here; running Down re-adds it empty, so they are
             // not restored.
             migrationBuilder.DropColumn(

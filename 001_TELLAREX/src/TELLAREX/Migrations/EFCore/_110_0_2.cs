@@ -28,6 +28,14 @@ namespace TELLAREX.Migrations.EFCore
                 {
                     table.PrimaryKey("PK_TblCustomFilter", x => x.Id);
                 });
+
+            // The column Down drops again (this step's target model has it).
+            migrationBuilder.AddColumn<int>(
+                name: "AncestorType",
+                table: "TblPrjUnitAggregation",
+                type: "INTEGER",
+                nullable: false,
+                defaultValue: 0);
         }
 
         /// <inheritdoc />

@@ -13,12 +13,40 @@ namespace TELLAREX.ViewModel.Controls
     /// </summary>
     public class GTAddComponentViewModel : GTGenericAdminViewModel
     {
+        private GTValidationList<GTSelectedDataItem> _allDataFolder;
+
+        private GTValidationList<GTSelectedProjectItem> _allProjectsFolder;
+
+        private GTValidationList<GTSelectedTkItem> _allTkFolder;
+
         private List<IGTCadSystemComponent> _cadSystems;
 
         private IGTCadSystemComponent _selectedCadSystem;
 
         private string _selectedVersion;
 
+
+        /// <summary>
+        /// The folders the add-packages page (GTAddPackagesWizard) lists; the add-component page's
+        /// controls keep their own lists.
+        /// </summary>
+        public GTValidationList<GTSelectedDataItem> AllDataFolder
+        {
+            get { return _allDataFolder; }
+            set { SetProperty(ref _allDataFolder, value); }
+        }
+
+        public GTValidationList<GTSelectedProjectItem> AllProjectsFolder
+        {
+            get { return _allProjectsFolder; }
+            set { SetProperty(ref _allProjectsFolder, value); }
+        }
+
+        public GTValidationList<GTSelectedTkItem> AllTkFolder
+        {
+            get { return _allTkFolder; }
+            set { SetProperty(ref _allTkFolder, value); }
+        }
 
         public List<IGTCadSystemComponent> CadSystems
         {

@@ -71,6 +71,13 @@ namespace TELLAREX.ViewModel.Wizard
             set { SetProperty(ref _startWithWindows, value);}
         }
 
+        private string? _syncTime;
+
+        public string? SyncTime {
+            get { return _syncTime;}
+            set { SetProperty(ref _syncTime, value);}
+        }
+
         private int _syncType;
 
         public int SyncType {
@@ -127,6 +134,11 @@ namespace TELLAREX.ViewModel.Wizard
                 IsReadOnly = true;
                 IsEnabled = false;
             }
+        }
+
+        public void SaveSyncAndLicServer(string currentInstallation)
+        {
+            GTDbWorker.SaveSyncAndLicServer(Path.Combine(CadPoolPath,currentInstallation.Split('|')[0].Trim()),this);
         }
 
         /// <summary>

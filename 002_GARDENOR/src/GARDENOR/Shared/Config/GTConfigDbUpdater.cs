@@ -1,4 +1,4 @@
-using System.Data.SQLite;
+using Microsoft.Data.Sqlite;
 using System.IO;
 using Microsoft.Extensions.DependencyInjection;
 using NLog;
@@ -7,6 +7,9 @@ using FluentMigrator.Runner.Initialization;
 using GARDENOR.Shared.Config.Migrations;
 using GARDENOR.Properties;
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using Shared.Util;
 
 namespace GARDENOR.Shared.Config
@@ -21,9 +24,9 @@ namespace GARDENOR.Shared.Config
 
 		public static void DoWork(string db)
 		{
-			var _connectionString = "Data Source=" + GTFileUtil.NormalizePath(db) + ";Version=3;Password=DB_PASSWORD_PLACEHOLDER;";
+			var _connectionString = "Data Source=" + GTFileUtil.NormalizePath(db) + ";Pooling=False;Password=DB_PASSWORD_PLACEHOLDER;";
 
-			using (var connection = new SQLiteConnection(_connectionString))
+			using (var connection = new SqliteConnection(_connectionString))
 			{
 				connection.Open();
 				// A missing, empty or unreadable VersionInfo table means the file is replaced by
@@ -37,13 +40,13 @@ namespace GARDENOR.Shared.Config
 		/// True only if VersionInfo has at least one row; any error gives false. Always closes the
 		/// passed connection.
 		/// </summary>
-		private static bool CheckMigrationTable(SQLiteConnection connection)
+		private static bool CheckMigrationTable(SqliteConnection connection)
 		{
 			var _transaction = connection.BeginTransaction();
 
 			try
 			{
-				var _cmd = new SQLiteCommand("Select * FROM VersionInfo;", connection);
+				var _cmd = new SqliteCommand("Select * FROM VersionInfo;", connection, _transaction);
 				using (var _reader = _cmd.ExecuteReader())
 				{
 					_transaction.Commit();
@@ -84,21 +87,24 @@ namespace GARDENOR.Shared.Config
 				.ConfigureRunner(
 					rb => rb
 						.AddSQLite()
-						.WithGlobalConnectionString("Data Source=" + db).ScanIn(typeof(GTNoBackMigration).Assembly).For.Migrations()
+						.WithGlobalConnectionString("Data Source=" + db)
 				)
+				.AddSingleton<IMigrationSourceItem, GTMigrationSourceItem>()
+				// The assembly holds TELLAREX's migrations of sut.db too: only config.db's are run.
+				.Configure<TypeFilterOptions>(opt => opt.Namespace = typeof(GTNoBackMigration).Namespace)
 				.Configure<RunnerOptions>(opt => opt.TransactionPerSession = true)
                 .BuildServiceProvider(true);
 		}
 
 		private static void DecryptDb(string db)
 		{
-            var _connectionString = "Data Source=" + GTFileUtil.NormalizePath(db) + ";Version=3;Password=DB_PASSWORD_PLACEHOLDER;";
-            var connection = new SQLiteConnection(_connectionString);
+            var _connectionString = "Data Source=" + GTFileUtil.NormalizePath(db) + ";Pooling=False;Password=DB_PASSWORD_PLACEHOLDER;";
+            var connection = new SqliteConnection(_connectionString);
 			try
 			{
 				connection.Open();
-				// Passing null removes the password and leaves the file unencrypted.
-				connection.ChangePassword((byte[])null);
+				// An empty password removes the key and leaves the file unencrypted.
+				connection.ChangePassword(string.Empty);
 				connection.Close();
 			}
 			catch
@@ -123,8 +129,8 @@ namespace GARDENOR.Shared.Config
 		private static void EncryptDb(string db)
 		{
             // Opens without a password, so this expects an unencrypted file.
-            var _connectionString = "Data Source=" + GTFileUtil.NormalizePath(db) + ";Version=3";
-            var connection = new SQLiteConnection(_connectionString);
+            var _connectionString = "Data Source=" + GTFileUtil.NormalizePath(db) + ";Pooling=False";
+            var connection = new SqliteConnection(_connectionString);
             try
             {
                 connection.Open();
@@ -137,10 +143,45 @@ namespace GARDENOR.Shared.Config
             }
         }
 
+		/// <summary>
+		/// Keys the open database with password (SQLite3MC's rekey); the password goes in quoted by
+		/// SQLite itself.
+		/// </summary>
+		private static void ChangePassword(this SqliteConnection connection, string password)
+		{
+			var command = new SqliteCommand("SELECT quote($password);", connection);
+			command.Parameters.AddWithValue("$password", password);
+			command.CommandText = "PRAGMA rekey = " + command.ExecuteScalar() + ";";
+			command.Parameters.Clear();
+			command.ExecuteNonQuery();
+		}
+
 		private static void UpdateDatabase(IServiceProvider serviceProvider)
 		{
 			var runner = serviceProvider.GetRequiredService<IMigrationRunner>();
 			runner.MigrateUp();
+		}
+
+		/// <summary>
+		/// The classes of the migrations' assembly; where the WPF assemblies are missing, the ones
+		/// that load, among them every migration.
+		/// </summary>
+		private sealed class GTMigrationSourceItem : IMigrationSourceItem
+		{
+			public IEnumerable<Type> MigrationTypeCandidates
+			{
+				get
+				{
+					try
+					{
+						return typeof(GTNoBackMigration).Assembly.GetTypes();
+					}
+					catch (ReflectionTypeLoadException e)
+					{
+						return e.Types.Where(t => t != null);
+					}
+				}
+			}
 		}
 	}
 }

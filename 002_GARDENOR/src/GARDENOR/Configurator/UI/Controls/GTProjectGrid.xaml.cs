@@ -12,8 +12,8 @@ using GARDENOR.ViewModel;
 using Shared.DB.Enums;
 using Shared.DApp.Generic;
 using Shared.Messages;
-using Microsoft.Toolkit.Mvvm.DependencyInjection;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.DependencyInjection;
+using CommunityToolkit.Mvvm.Messaging;
 
 namespace GARDENOR.Configurator.UI.Controls {
     /// <summary>
@@ -24,8 +24,9 @@ namespace GARDENOR.Configurator.UI.Controls {
         private readonly ICollectionView _cv;
 
         public GTProjectGrid() : base(0, GTAccessGroupType.Standard) {
+            // The container's view model, the one the add dialog refreshes.
+            DataContext = Ioc.Default.GetService<GTRoleProjectViewModel>();
             InitializeComponent();
-            // The view model is created by the XAML, so it exists only after InitializeComponent.
             _context = DataContext as GTRoleProjectViewModel;
             // The view is bound to the PrjList instance, and Fetch refills that same collection,
             // so this filter and sort stay attached.
@@ -45,8 +46,6 @@ namespace GARDENOR.Configurator.UI.Controls {
 
         public void FetchData(long groupId) {
             _context.GroupId = groupId;
-            // Refresh runs even when GroupId is unchanged and Fetch is skipped, so the filter is
-            // reapplied anyway.
             _cv.Refresh();
         }
 

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using GARDENOR.Core.DApp.Creo.Customization;
-using GARDENOR.Core.DApp.Creo.Customization.Template;
 
 namespace GARDENOR.Shared.DApp.Creo
 {

@@ -6,10 +6,8 @@ using System.Windows;
 using CreoApp.DApp.Creo;
 using GARDENOR.Shared.DApp.Generic.UI;
 using GARDENOR.Shared.Messages;
-using GARDENOR.Shared.Translator;
-using GARDENOR.Shared.UI.Custom;
 using NLog;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using Shared;
 using Shared.AppStatus;
 using Shared.Const;
@@ -297,7 +295,7 @@ namespace GARDENOR.Shared.DApp.Generic
                 WeakReferenceMessenger.Default.Send(new GTOpenProgressDialogMessage(GTShowMessageConst.Project,
                     Name,
                     GTLangUtil.GetTranslation("Starting_project"),
-                    doAfter:DoStart));
+                    callback:DoStart));
             }
         }
 

@@ -70,8 +70,8 @@ namespace GARDENOR.Shared.DApp.Generic
 
         protected static bool IsProjectGivenInCmdArgs()
         {
-            return !GTAbstractGlobals.CmdArgs.ContainsKey("p") &&
-                   !GTAbstractGlobals.CmdArgs.ContainsKey("gardenor:p");
+            return GTAbstractGlobals.CmdArgs.ContainsKey("p") ||
+                   GTAbstractGlobals.CmdArgs.ContainsKey("gardenor:p");
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Shared;
 using Shared.DApp;
 using Shared.DApp.Generic;
 

@@ -340,9 +340,6 @@ namespace GARDENOR.Shared.DB.DTO
             SutAutoRen = GTYesNo.No;
             SutConfigExchange = string.Empty;
             SutData = string.Empty;
-            // This is the second assignment to SutTbxAdmin in this method. The later one wins, so
-            // after SetToDefault the field holds Inherit, not the No set further up.
-            SutTbxAdmin = GTYesNo.Inherit;
             SutDupGroup = GTYesNo.No;
             SutForceRegister = GTYesNo.No;
             SutMc = string.Empty;

@@ -1,5 +1,5 @@
 using GARDENOR.ViewModel;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using Shared.DB.Enums;
 using Shared.Extensions;
 using Shared.Messages;

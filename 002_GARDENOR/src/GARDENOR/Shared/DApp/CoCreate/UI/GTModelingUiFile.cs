@@ -1,10 +1,8 @@
 using System;
 using System.IO;
 using System.Windows;
-using CoCreateApp.CoCreate.UI;
 using GARDENOR.Sync;
 using NLog;
-using Shared.Enum;
 using Shared.Util;
 using Shared.ViewModel;
 

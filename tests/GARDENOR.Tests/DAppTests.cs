@@ -1,0 +1,113 @@
+using Api.Enums.SUT;
+using GARDENOR.Shared.DApp.Creo.Definitions.ConfigValidation;
+using GARDENOR.Shared.DApp.Generic;
+using GARDENOR.Shared.DB.DTO;
+using Shared;
+using Shared.DApp.Generic;
+using Shared.Enums.SUT;
+using Shared.License;
+using Xunit;
+
+namespace GARDENOR.Tests
+{
+    public class DAppTests
+    {
+        private class GTTestLicenseContext : GTAbstractLicenseContext
+        {
+        }
+
+        /// <summary>
+        /// A project builder as the CAD applications derive theirs; it notes whether it was asked to build.
+        /// </summary>
+        private class GTTestProjectBuilder : GTAbstractProjectBuilder<GTTestLicenseContext, GTAlwaysActiveContext, GTCreoProjectDto>
+        {
+            public GTTestProjectBuilder() : base(new GTTestLicenseContext(), new GTAlwaysActiveContext())
+            {
+            }
+
+            public bool Built { get; private set; }
+
+            public static bool ProjectGiven => IsProjectGivenInCmdArgs();
+
+            public static string Project => GetProjectFromCmdArgs();
+
+            public override List<IGTGenericProject> DoCreate(bool force)
+            {
+                Built = true;
+                return new List<IGTGenericProject>();
+            }
+
+            public override IGTGenericProject DoCreateOne(GTCreoProjectDto prj)
+            {
+                Built = true;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The licence server holds no licence, so an active builder creates nothing: an empty list, no single project.
+        /// </summary>
+        [Fact]
+        public void ProjectBuilderCreatesNothingWithoutALicence()
+        {
+            var builder = new GTTestProjectBuilder();
+
+            Assert.Empty(builder.Create(true));
+            Assert.Null(builder.CreateOne(new GTCreoProjectDto { ProjectId = 1, ProjectName = "PrjA" }));
+            Assert.False(builder.Built);
+            Assert.False(GTGlobals.HasAdvExtLic);
+        }
+
+        [Fact]
+        public void ProjectIsGivenOnTheCommandLineByGardenorP()
+        {
+            Assert.False(GTTestProjectBuilder.ProjectGiven);
+
+            GTGlobals.CmdArgs.CreateCommandLineArgs(new[] { "gardenor:p=PrjA" });
+
+            Assert.True(GTTestProjectBuilder.ProjectGiven);
+            Assert.Equal("PrjA", GTTestProjectBuilder.Project);
+        }
+
+        [Fact]
+        public void SystemEnvDefaultsReplaceInheritWithFactoryValues()
+        {
+            var env = new GTTblSystemEnvDto();
+            Assert.Equal(GTYesNo.Inherit, env.TbxAdmin);
+            Assert.Equal(GTConfigFileLocation.Inherit, env.ConfigFileLocation);
+
+            Assert.Same(env, env.SetToDefault());
+
+            Assert.Equal(GTYesNo.No, env.TbxAdmin);
+            Assert.Equal(GTYesNo.No, env.SutTbxAdmin);
+            Assert.Equal(GTConfigFileLocation.Usr, env.ConfigFileLocation);
+            Assert.Equal(GTUiFileLocation.AppData, env.UiFileLocation);
+            Assert.Equal(GTDisplayProjects.Yes, env.DisplayInvalidProjects);
+            Assert.Equal(GTYesNo.Inherit, env.FilterCreoLang);
+            Assert.Equal(-1L, env.IntSystemEnvId);
+            Assert.Equal("30", env.TimeoutFlexserver);
+        }
+
+        [Theory]
+        [InlineData("45", 45000)]
+        [InlineData("0", 30000)]
+        [InlineData("abc", 30000)]
+        public void FlexserverTimeoutIsSecondsWithThirtyAsFallback(string seconds, int milliseconds)
+        {
+            Assert.Equal(milliseconds, new GTTblSystemEnvDto { TimeoutFlexserver = seconds }.TimeoutFlexserverInMilliseconds);
+        }
+
+        [Fact]
+        public void ValidationHolderKeepsOneContextPerConfigFile()
+        {
+            var holder = GTConfigValidationHolder.Instance;
+            var context = holder.GetOrCreateValidationContext(@"C:\stage\cfg\holder_config.pro");
+
+            Assert.Same(holder, GTConfigValidationHolder.Instance);
+            Assert.Same(context, holder.GetOrCreateValidationContext(@"C:\stage\cfg\holder_config.pro"));
+            // Keys compare case-sensitively: another casing is another file.
+            Assert.NotSame(context, holder.GetOrCreateValidationContext(@"C:\STAGE\cfg\holder_config.pro"));
+            Assert.Equal(@"C:\stage\cfg\holder_config.pro", context.File);
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using TELLAREX.Worker;
+using Xunit;
+
+namespace TELLAREX.Tests
+{
+    /// <summary>
+    /// The file side of the wizards, run as the wizards call it, on a small install depot and stage
+    /// made in a temp folder.
+    /// </summary>
+    public class GTWorkerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "worker-" + Guid.NewGuid().ToString("N"));
+        private readonly string _source;
+        private readonly string _target;
+
+        public GTWorkerTests()
+        {
+            _source = Path.Combine(_dir, "installdepot", "gardenor_9.1.0.0");
+            _target = Path.Combine(_dir, "caddepot", "prod");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        [Fact]
+        public void CreateStageCopiesTheInstallDepotIntoTheNewLayout()
+        {
+            Write(_source, "software", "GARDENOR.exe");
+            Write(_source, "configuration", "database", "readme.txt");
+            Write(_source, "parametric", "configuration", "standard", "config.pro");
+            Write(_source, "parametric", "configuration", "standard", "_config_sut_de_start_gtfc.pro");
+            Write(_source, "parametric", "configuration", "application", "protk_gtfc.dat");
+            Write(_source, "help", "en", "GARDENOR.html");
+            Write(_source, "help", "en", "GENIUS TOOLS for Creo.html");
+            var folders = new List<string> { Path.Combine(_source, "software"), Path.Combine(_source, "configuration"), Path.Combine(_source, "configuration", "database") };
+            var files = new List<string> { Path.Combine(_source, "parametric", "configuration", "application", "protk_gtfc.dat") };
+
+            // The create stage wizard's order
+            GTFileWorker.CreateGardenorDirs(_target);
+            GTNewLayoutWorker.DoCreateNewFolder(_target);
+            GTFileWorker.CreateNewStage(_target, _source, folders, files);
+            GTFileWorker.CopyFilesFromFolder(Path.Combine(_target, "parametric", "configuration", "standard"), Path.Combine(_source, "parametric", "configuration", "standard"), "_");
+            GTFileWorker.CopyGardenorHelpFiles(_target, _source);
+            GTFileWorker.CreateNewFolders(_target);
+            GTFileWorker.MoveFilesToNewFolder(_target);
+
+            Assert.True(File.Exists(Path.Combine(_target, "software", "GARDENOR.exe")));
+            Assert.True(File.Exists(Path.Combine(_target, "configuration", "database", "readme.txt")));
+            Assert.True(File.Exists(Path.Combine(_target, "parametric", "configuration", "application", "protk_gtfc.dat")));
+            Assert.True(File.Exists(Path.Combine(_target, "parametric", "configuration", "standard", "config.pro")));
+            Assert.False(File.Exists(Path.Combine(_target, "parametric", "configuration", "standard", "_config_sut_de_start_gtfc.pro")));
+            Assert.True(File.Exists(Path.Combine(_target, "help", "en", "GARDENOR.html")));
+            Assert.False(File.Exists(Path.Combine(_target, "help", "en", "GENIUS TOOLS for Creo.html")));
+            Assert.True(Directory.Exists(Path.Combine(_target, "parametric", "configuration", "standard", "PDM")));
+            Assert.True(Directory.Exists(Path.Combine(_target, "parametric", "configuration", "users")));
+            // Every application gets the standard tree; those not named in the layout worker also their own subfolders
+            Assert.True(Directory.Exists(Path.Combine(_target, "inventor", "configuration", "units")));
+            Assert.False(Directory.Exists(Path.Combine(_target, "inventor", "data", "inventor")));
+            Assert.True(Directory.Exists(Path.Combine(_target, "mathcad", "configuration", "projects", "mathcad")));
+            Assert.True(Directory.Exists(Path.Combine(_target, "mathcad", "data", "mathcad")));
+        }
+
+        [Fact]
+        public void MoveFilesToNewFolderKeepsAFileThatStandardAlreadyHas()
+        {
+            GTFileWorker.CreateGardenorDirs(_target);
+            Write(_target, "parametric", "configuration", "projects", "new.pro");
+            Write(_target, "parametric", "configuration", "projects", "both.pro");
+            Write(_target, "parametric", "configuration", "standard", "both.pro");
+            Write(_target, "parametric", "configuration", "projects", "PDM", "search.cfg");
+
+            GTFileWorker.MoveFilesToNewFolder(_target);
+
+            var projects = Path.Combine(_target, "parametric", "configuration", "projects");
+            var standard = Path.Combine(_target, "parametric", "configuration", "standard");
+            Assert.True(File.Exists(Path.Combine(standard, "new.pro")));
+            Assert.False(File.Exists(Path.Combine(projects, "new.pro")));
+            Assert.True(File.Exists(Path.Combine(projects, "both.pro")));
+            Assert.True(File.Exists(Path.Combine(standard, "PDM", "search.cfg")));
+            Assert.False(Directory.Exists(Path.Combine(projects, "PDM")));
+        }
+
+        [Fact]
+        public void UpdateReplacesTheSoftwareAndRestoreBringsTheOldOneBack()
+        {
+            File.WriteAllText(Write(_target, "software", "GARDENOR.exe"), "old");
+            Write(_target, "software", "old.dll");
+            Write(_target, "software_old", "stale.dll");
+            File.WriteAllText(Write(_source, "software", "GARDENOR.exe"), "new");
+            var software = GTFileWorker.GetSoftwareDir(_target);
+
+            // The update wizard's steps for the software
+            GTFileWorker.Backup(software);
+            GTFileWorker.CleanSoftware(_target);
+            GTFileWorker.DeployNewSoftware(_target, _source);
+
+            Assert.Equal("new", File.ReadAllText(Path.Combine(software, "GARDENOR.exe")));
+            Assert.False(File.Exists(Path.Combine(software, "old.dll")));
+            Assert.False(File.Exists(Path.Combine(software + "_old", "stale.dll")));
+
+            // A later step failed: the wizard restores the backup
+            GTFileWorker.Restore(software);
+
+            Assert.Equal("old", File.ReadAllText(Path.Combine(software, "GARDENOR.exe")));
+            Assert.True(File.Exists(Path.Combine(software, "old.dll")));
+            Assert.False(Directory.Exists(software + "_old"));
+        }
+
+        [Fact]
+        public void InstallReportAppendsOneLinePerComponent()
+        {
+            GTInstallReportWriter.WriteInstallReport(_target, "Creo", "project", new List<(string, string)> { ("prj1", ""), ("prj2", "second") });
+            GTInstallReportWriter.WriteInstallReport(_target, "Creo", "data", new List<(string, string)> { ("lib", "") });
+
+            var lines = File.ReadAllLines(Path.Combine(_target, "serveronly", "reports", "installreport.txt"));
+            Assert.Equal(3, lines.Length);
+            Assert.EndsWith(" Creo - Add project prj1", lines[0]);
+            Assert.EndsWith(" Creo - Add project prj2 as second", lines[1]);
+            Assert.EndsWith(" Creo - Add data lib", lines[2]);
+        }
+
+        /// <summary>
+        /// Writes "x" to root/parts..., creating the folders; gives the file's path.
+        /// </summary>
+        internal static string Write(string root, params string[] parts)
+        {
+            var file = Path.Combine(root, Path.Combine(parts));
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "x");
+            return file;
+        }
+    }
+}
