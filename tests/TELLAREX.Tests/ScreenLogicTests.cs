@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Shared.Util;
 using TELLAREX.ViewModel.Controls;
 using TELLAREX.ViewModel.Wizard;
 using Xunit;
@@ -8,7 +7,7 @@ namespace TELLAREX.Tests
 {
     /// <summary>
     /// The wizards' view models as the screens use them, where no WPF type is on the path (a stage's
-    /// GARDENOR.exe is stood for by an assembly of a known version: TELLAREX.dll 1.0, Newtonsoft.Json
+    /// GARDENOR.exe is stood for by an assembly of a known version: xunit.assert 2.9, Newtonsoft.Json
     /// 13.0). GTMainViewModel (a WPF Visibility field), GTViewModelLocator (registers it),
     /// GTWizardViewModel.OpenWizard (MessageBox in its body) and CanBeMigrated past its first rule
     /// (typeof(App) in a static field) load WPF and are not reachable on Linux.
@@ -28,7 +27,7 @@ namespace TELLAREX.Tests
         [Fact]
         public void InstallationOlderThan11IsNotOfferedForMigration()
         {
-            var depot = Stage("installdepot", "gardenor_10", typeof(GTVersionUtil));
+            var depot = Stage("installdepot", "gardenor_10", typeof(Assert));
 
             var model = new GTAddComponentViewModel { InstallDepot = depot };
 
@@ -39,7 +38,7 @@ namespace TELLAREX.Tests
         [Fact]
         public void ModifyWizardListsOnlyEnvironmentsFrom11On()
         {
-            Stage("caddepot", "old", typeof(GTVersionUtil));
+            Stage("caddepot", "old", typeof(Assert));
             var pool = Stage("caddepot", "prod", typeof(JsonConvert));
             Directory.CreateDirectory(Path.Combine(pool, "no_stage"));
 

@@ -384,6 +384,14 @@ public static class GTFileWorker
 	}
 
 	/// <summary>
+	/// Copies a STOOLS setup (its settings and databases) into the stage it is migrated to.
+	/// </summary>
+	public static void CopyStoolsFiles(string stoolsDir, string targetDir)
+	{
+		CopyFilesWithMessage(stoolsDir, targetDir);
+	}
+
+	/// <summary>
 	/// Replaces every help file whose path does not contain the Gtce name. The target path comes
 	/// from replacing sourceRootDir in the file path.
 	/// </summary>
