@@ -72,7 +72,7 @@ namespace TELLAREX.Tests
             var db = Path.Combine(_deployed.NewStage(), "old.db");
             using (var scope = GTDbWorker.CreateServices(db, "2017").CreateScope())
             {
-                scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new BeforeVersion1());
+                scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new GTDbWorker.GTBaseTables());
             }
 
             GTDbWorker.DoWork(db, true, false);
@@ -353,28 +353,5 @@ namespace TELLAREX.Tests
         }
 
         private static string Text(string stage, string column) => (string)Scalar(DeployedStageFixture.Db(stage), $"SELECT {column} FROM TblPROJECT");
-
-        /// <summary>
-        /// The tables version 1 starts from, by the project's own creation code.
-        /// </summary>
-        private sealed class BeforeVersion1 : GTAbstractBaseCreation
-        {
-            public override void Up()
-            {
-                DoCreateCmpGrp();
-                DoCreateComputer();
-                DoCreatePrgGrpDetails();
-                DoCreatePrj();
-                DoCreatePrjDetailsCmp();
-                DoCreatePrjDetailUsr();
-                DoCreatePrjEnvAdd();
-                DoCreatePrjGrp();
-                DoCreatePrjRights();
-                DoCreateSysEnv();
-                DoCreateSysEnvAdd();
-                DoCreateUsr();
-                DoCreateUsrGrp();
-            }
-        }
     }
 }

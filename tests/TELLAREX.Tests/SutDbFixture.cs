@@ -27,7 +27,7 @@ namespace TELLAREX.Tests
             _version87 = Path.Combine(_dir, "sut.db");
             using (var scope = GTDbWorker.CreateServices(_version87, "2017").CreateScope())
             {
-                scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new BeforeVersion1());
+                scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new GTDbWorker.GTBaseTables());
             }
             GTDbWorker.DoDbMigrations(_version87, "2017");
             using (var connection = new SqliteConnection("Data Source=" + _version87))
@@ -57,29 +57,6 @@ namespace TELLAREX.Tests
         {
             SqliteConnection.ClearAllPools();
             Directory.Delete(_dir, true);
-        }
-
-        /// <summary>
-        /// The old tables that version 1 renames and copies, in the layout of its creation code.
-        /// </summary>
-        private sealed class BeforeVersion1 : GTAbstractBaseCreation
-        {
-            public override void Up()
-            {
-                DoCreateCmpGrp();
-                DoCreateComputer();
-                DoCreatePrgGrpDetails();
-                DoCreatePrj();
-                DoCreatePrjDetailsCmp();
-                DoCreatePrjDetailUsr();
-                DoCreatePrjEnvAdd();
-                DoCreatePrjGrp();
-                DoCreatePrjRights();
-                DoCreateSysEnv();
-                DoCreateSysEnvAdd();
-                DoCreateUsr();
-                DoCreateUsrGrp();
-            }
         }
     }
 }

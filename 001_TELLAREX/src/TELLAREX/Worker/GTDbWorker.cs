@@ -695,6 +695,20 @@ public static class GTDbWorker
     }
 
     /// <summary>
+    /// Keys the open database with password (SQLite3MC's rekey; an empty one removes the key).
+    /// PRAGMA takes no parameters: quote() makes the literal from one.
+    /// </summary>
+    public static void ChangePassword(this SqliteConnection connection, string password)
+    {
+        using var command = connection.CreateCommand();
+        command.CommandText = "SELECT quote($password);";
+        command.Parameters.AddWithValue("$password", password);
+        command.CommandText = $"PRAGMA rekey = {command.ExecuteScalar()};";
+        command.Parameters.Clear();
+        command.ExecuteNonQuery();
+    }
+
+    /// <summary>
     /// Sets the key of the database the connection opens ('' removes it); DecodeDatabase.exe and
     /// EncodeDatabase.exe do the same from outside.
     /// </summary>
@@ -703,13 +717,7 @@ public static class GTDbWorker
         using (var connection = new SqliteConnection(connectionString))
         {
             connection.Open();
-            using var command = connection.CreateCommand();
-            // PRAGMA takes no parameters: quote() makes the literal from one.
-            command.CommandText = "SELECT quote($key);";
-            command.Parameters.AddWithValue("$key", key);
-            command.CommandText = $"PRAGMA rekey = {command.ExecuteScalar()};";
-            command.Parameters.Clear();
-            command.ExecuteNonQuery();
+            connection.ChangePassword(key);
         }
 
         SqliteConnection.ClearAllPools();
@@ -724,7 +732,7 @@ public static class GTDbWorker
     /// The tables of the layout before version 1, the one STOOLS databases come in, made by the
     /// project's own creation code: the version-1 migrations start from them.
     /// </summary>
-    private sealed class GTBaseTables : GTAbstractBaseCreation
+    internal sealed class GTBaseTables : GTAbstractBaseCreation
     {
         public override void Up()
         {
@@ -748,7 +756,7 @@ public static class GTDbWorker
     /// The classes of this assembly; where the WPF assemblies are missing (tests on Linux), the ones
     /// that load, among them every migration.
     /// </summary>
-    private sealed class GTMigrationSourceItem : IMigrationSourceItem
+    public sealed class GTMigrationSourceItem : IMigrationSourceItem
     {
         public IEnumerable<Type> MigrationTypeCandidates
         {

@@ -7,10 +7,8 @@ using FluentMigrator.Runner.Initialization;
 using GARDENOR.Shared.Config.Migrations;
 using GARDENOR.Properties;
 using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Shared.Util;
+using TELLAREX.Worker;
 
 namespace GARDENOR.Shared.Config
 {
@@ -89,7 +87,7 @@ namespace GARDENOR.Shared.Config
 						.AddSQLite()
 						.WithGlobalConnectionString("Data Source=" + db)
 				)
-				.AddSingleton<IMigrationSourceItem, GTMigrationSourceItem>()
+				.AddSingleton<IMigrationSourceItem, GTDbWorker.GTMigrationSourceItem>()
 				// The assembly holds TELLAREX's migrations of sut.db too: only config.db's are run.
 				.Configure<TypeFilterOptions>(opt => opt.Namespace = typeof(GTNoBackMigration).Namespace)
 				.Configure<RunnerOptions>(opt => opt.TransactionPerSession = true)
@@ -143,45 +141,10 @@ namespace GARDENOR.Shared.Config
             }
         }
 
-		/// <summary>
-		/// Keys the open database with password (SQLite3MC's rekey); the password goes in quoted by
-		/// SQLite itself.
-		/// </summary>
-		private static void ChangePassword(this SqliteConnection connection, string password)
-		{
-			var command = new SqliteCommand("SELECT quote($password);", connection);
-			command.Parameters.AddWithValue("$password", password);
-			command.CommandText = "PRAGMA rekey = " + command.ExecuteScalar() + ";";
-			command.Parameters.Clear();
-			command.ExecuteNonQuery();
-		}
-
 		private static void UpdateDatabase(IServiceProvider serviceProvider)
 		{
 			var runner = serviceProvider.GetRequiredService<IMigrationRunner>();
 			runner.MigrateUp();
-		}
-
-		/// <summary>
-		/// The classes of the migrations' assembly; where the WPF assemblies are missing, the ones
-		/// that load, among them every migration.
-		/// </summary>
-		private sealed class GTMigrationSourceItem : IMigrationSourceItem
-		{
-			public IEnumerable<Type> MigrationTypeCandidates
-			{
-				get
-				{
-					try
-					{
-						return typeof(GTNoBackMigration).Assembly.GetTypes();
-					}
-					catch (ReflectionTypeLoadException e)
-					{
-						return e.Types.Where(t => t != null);
-					}
-				}
-			}
 		}
 	}
 }
