@@ -38,13 +38,11 @@ public sealed class GiteaStandIn : IDisposable {
             probe.Stop();
         }
 
-        Port = port;
         DataDir = Path.GetFullPath(dataDir);
         BaseUrl = $"http://127.0.0.1:{port}";
         _listener.Prefixes.Add(BaseUrl + "/");
     }
 
-    public int Port { get; }
     public string DataDir { get; }
     /// <summary>The worker's baseUrl, without a trailing slash.</summary>
     public string BaseUrl { get; }

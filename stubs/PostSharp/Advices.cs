@@ -23,13 +23,11 @@ namespace PostSharp.Aspects.Advices
 {
     public enum MemberOverrideAction
     {
-        Default,
         Ignore
     }
 
     public enum CustomAttributeOverrideAction
     {
-        Default,
         MergeReplaceProperty,
         MergeAddProperty
     }

@@ -53,18 +53,11 @@ namespace PostSharp.Aspects
     public abstract class InstanceLevelAspect : MulticastAttribute, ICloneAwareAspect
     {
         /// <summary>
-        /// The target object this aspect instance belongs to; null on the prototype.
-        /// </summary>
-        public object Instance { get; private set; }
-
-        /// <summary>
-        /// Returns a copy of this aspect (its fields copied) bound to the target the arguments name.
+        /// Returns a copy of this aspect (its fields copied) for the target the arguments name.
         /// </summary>
         public virtual object CreateInstance(AdviceArgs adviceArgs)
         {
-            var aspect = (InstanceLevelAspect)MemberwiseClone();
-            aspect.Instance = adviceArgs.Instance;
-            return aspect;
+            return MemberwiseClone();
         }
 
         /// <summary>

@@ -1,13 +1,12 @@
 // Stand-in for WCF's server side (System.ServiceModel.ServiceHost), handing on to ServiceWire 5.5.4's
 // named-pipe host (ServiceWire.NamedPipes.NpHost).
 //
-// Address -> pipe name: the endpoint address is the base address of the binding's scheme with the
-// endpoint's relative address appended, as in WCF ("net.pipe://localhost/<name>" + "remote" =
-// "net.pipe://localhost/<name>/remote"). The ServiceWire pipe name is that address's unescaped path
-// without the leading '/', each further '/' turned into '.' ("<name>.remote"); the host part is
-// dropped, since named pipes are local. A client connects with
+// Address -> pipe name: the endpoint's relative address is appended to the base address of the
+// binding's scheme, as in WCF ("net.pipe://localhost/<name>" + "remote"). The ServiceWire pipe name is
+// that address's unescaped path without the leading '/', each further '/' turned into '.'
+// ("<name>.remote"); the host part is dropped, since named pipes are local. A client connects with
 // new NpClient<TContract>(new NpEndPoint("<name>.remote")).
-// One instance of the service type, created on the first endpoint, serves every call of every client.
+// One instance of the service type serves every call of every client of the endpoint.
 using System.Collections.Generic;
 using System.Linq;
 using ServiceWire.NamedPipes;
@@ -18,8 +17,7 @@ namespace System.ServiceModel
     {
         private readonly Type _serviceType;
         private readonly Uri[] _baseAddresses;
-        private readonly Dictionary<string, NpHost> _hosts = new Dictionary<string, NpHost>();
-        private object _instance;
+        private readonly List<NpHost> _hosts = new List<NpHost>();
 
         public ServiceHost(Type serviceType, params Uri[] baseAddresses)
         {
@@ -29,22 +27,17 @@ namespace System.ServiceModel
 
         public void AddServiceEndpoint(Type implementedContract, NetNamedPipeBinding binding, string address)
         {
-            var uri = Uri.TryCreate(address, UriKind.Absolute, out var absolute)
-                ? absolute
-                : new Uri(_baseAddresses.First(a => a.Scheme == binding.Scheme).AbsoluteUri.TrimEnd('/') + "/" + address);
-            var pipeName = Uri.UnescapeDataString(uri.AbsolutePath).Trim('/').Replace('/', '.');
-            if (!_hosts.TryGetValue(pipeName, out var host))
-                _hosts[pipeName] = host = new NpHost(pipeName);
-            if (_instance == null)
-                _instance = Activator.CreateInstance(_serviceType);
+            var baseAddress = _baseAddresses.First(a => a.Scheme == binding.Scheme);
+            var host = new NpHost((Uri.UnescapeDataString(baseAddress.AbsolutePath).Trim('/') + "/" + address).Replace('/', '.'));
             // ServiceWire's AddService<TService> is generic over the contract, known here only at run time.
             typeof(NpHost).GetMethod(nameof(NpHost.AddService)).MakeGenericMethod(implementedContract)
-                .Invoke(host, new[] { _instance });
+                .Invoke(host, new[] { Activator.CreateInstance(_serviceType) });
+            _hosts.Add(host);
         }
 
         public void Open()
         {
-            foreach (var host in _hosts.Values)
+            foreach (var host in _hosts)
                 host.Open();
         }
 
@@ -52,7 +45,7 @@ namespace System.ServiceModel
         // run to their end), so the timeout is never reached.
         public void Close(TimeSpan timeout)
         {
-            foreach (var host in _hosts.Values)
+            foreach (var host in _hosts)
                 host.Close();
         }
     }

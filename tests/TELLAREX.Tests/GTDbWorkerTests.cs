@@ -7,7 +7,6 @@ using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Shared.Enums.SUT;
-using TELLAREX.Migrations;
 using TELLAREX.ViewModel.Controls;
 using TELLAREX.ViewModel.Controls.Impl;
 using TELLAREX.ViewModel.Wizard;

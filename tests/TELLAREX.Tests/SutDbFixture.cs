@@ -1,13 +1,17 @@
 using FluentMigrator.Runner;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
-using TELLAREX.Migrations;
 using TELLAREX.Worker;
+using Xunit;
+
+// The program's globals (command line, app states, Ioc) are one per process, so the test classes of
+// both test projects (GARDENOR.Tests links this file) run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TELLAREX.Tests
 {
     /// <summary>
-    /// A stage's sut.db at FluentMigrator version 87, keyed as the program opens it: the tables the
+    /// A stage's sut.db at FluentMigrator version 88, keyed as the program opens it: the tables the
     /// version-1 migrations rebuild, made by their own creation code, then TELLAREX's migrations on
     /// the 2017 path (the one tag naming a variant at each of versions 1, 49 and 56).
     /// </summary>

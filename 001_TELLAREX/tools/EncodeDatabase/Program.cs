@@ -15,11 +15,7 @@ namespace EncodeDatabase
             {
                 connection.Open();
                 using var command = connection.CreateCommand();
-                // PRAGMA takes no parameters: quote() makes the literal from one.
-                command.CommandText = "SELECT quote($key);";
-                command.Parameters.AddWithValue("$key", "<db-password>");
-                command.CommandText = $"PRAGMA rekey = {command.ExecuteScalar()};";
-                command.Parameters.Clear();
+                command.CommandText = "PRAGMA rekey = '<db-password>';";
                 command.ExecuteNonQuery();
             }
 

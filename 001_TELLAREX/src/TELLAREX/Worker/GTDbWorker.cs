@@ -154,9 +154,9 @@ public static class GTDbWorker
                 return names;
             }
 
-            names.AddRange(MigrateGroups(c, "SELECT IntUserGroupId, TxtUserGroupName, TxtComment, BlnLocked, IntSystemEnvId FROM TblUSERGROUP", GTGroupType.User,
+            names.AddRange(MigrateGroups(c, "SELECT IntUserGroupId, TxtUserGroupName, TxtComment, BlnLocked FROM TblUSERGROUP", GTGroupType.User,
                 "SELECT $groupId, IntUserId, $access FROM TblUSER WHERE IntUserGroupId = $oldId").Select(x => "UG_" + x));
-            names.AddRange(MigrateGroups(c, "SELECT IntComputerGroupId, TxtComputerGroupName, TxtComment, BlnLocked, IntSystemEnvId FROM TblCOMPUTERGROUP", GTGroupType.Computer,
+            names.AddRange(MigrateGroups(c, "SELECT IntComputerGroupId, TxtComputerGroupName, TxtComment, BlnLocked FROM TblCOMPUTERGROUP", GTGroupType.Computer,
                 "SELECT $groupId, IntComputerId, $access FROM TblCOMPUTER WHERE IntComputerGroupId = $oldId").Select(x => "CG_" + x));
             return names;
         });
@@ -642,8 +642,8 @@ public static class GTDbWorker
     }
 
     /// <summary>
-    /// Moves the old groups the query gives (id, name, comment, locked, system environment) into
-    /// TblAccessGroup; members gives the member rows of one group.
+    /// Moves the old groups the query gives (id, name, comment, locked) into TblAccessGroup;
+    /// members gives the member rows of one group.
     /// </summary>
     private static List<string> MigrateGroups(SqliteConnection connection, string groups, GTGroupType type, string members)
     {
@@ -655,7 +655,7 @@ public static class GTDbWorker
                 oldGroups.Add(new GTGroup
                 {
                     IntGroupId = reader.GetInt64(0), TxtGroupName = Text(reader, 1), TxtComment = Text(reader, 2),
-                    BlnLocked = reader.IsDBNull(3) ? null : reader.GetInt32(3), IntSystemEnvId = reader.IsDBNull(4) ? null : reader.GetInt64(4)
+                    BlnLocked = reader.IsDBNull(3) ? null : reader.GetInt32(3)
                 });
             }
         }

@@ -5,9 +5,6 @@ namespace Shared.Enums.SUT;
 /// </summary>
 public enum BelneVanCronType
 {
-    Interval = 0,
-    Daily = 1,
-    GivenTime = 2,
     Cron = 3,
     Inherit = 4
 }

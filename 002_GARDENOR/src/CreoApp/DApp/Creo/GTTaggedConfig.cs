@@ -1,10 +1,9 @@
 namespace CreoApp.DApp.Creo
 {
     /// <summary>
-    /// A tagged Creo configuration of a project; only enabled ones are applied.
+    /// A tagged Creo configuration of a project.
     /// </summary>
     public class GTTaggedConfig
     {
-        public bool Enabled { get; set; }
     }
 }

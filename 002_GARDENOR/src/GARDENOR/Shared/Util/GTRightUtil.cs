@@ -4,9 +4,9 @@ namespace GARDENOR.Shared.Util
 {
     /// <summary>
     /// Project rights, by who holds them: everyone, a user, a computer or an LDAP group (a null
-    /// name means the current one). The stage database of this build keeps no table that gives a
-    /// role its projects (EF migration 110.0.7 drops TblRoleProjectAssoc and nothing takes its
-    /// place), so no source grants a project right and every check answers false.
+    /// name means the current one). Only GTAbstractProjectBuilder.UserHasProjectRights asks, and no
+    /// builder of this build calls it (the application modules' builders are not in the first
+    /// commit), so no source is read here and every check answers false.
     /// </summary>
     public static class GTRightUtil
     {

@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using Shared.Threading;
+using GalaSoft.MvvmLight.Threading;
 using MahApps.Metro.Controls.Dialogs;
 using Shared.ConstructionMode;
 using Shared.Extensions;
@@ -40,7 +40,7 @@ namespace Shared.UI.Dialogs
 
         internal void SetMessage(GTDecideFileMessage msg)
         {
-            GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
+            DispatcherHelper.CheckBeginInvokeOnUI(() =>
                 {
                     if (msg == null) return;
                     _cFiles = msg.CFiles;

@@ -5,19 +5,5 @@ namespace App_Inventor.DApp.Inventor.Enums;
 /// </summary>
 public enum GTInventorLang
 {
-    None = 0,
-    System = 1,
-    English = 2,
-    German = 3,
-    Italian = 4,
-    French = 5,
-    Spanish = 6,
-    Portuguese = 7,
-    Czech = 8,
-    Polish = 9,
-    Russian = 10,
-    Japanese = 11,
-    Korean = 12,
-    ChineseSimple = 13,
-    ChineseTraditional = 14
+    System = 1
 }

@@ -5,19 +5,5 @@ namespace App_SolidWorks.DApp.SolidWorks.Enums;
 /// </summary>
 public enum GTSolidWorksLang
 {
-    None = 0,
-    System = 1,
-    English = 2,
-    German = 3,
-    Italian = 4,
-    French = 5,
-    Spanish = 6,
-    Portuguese = 7,
-    Czech = 8,
-    Polish = 9,
-    Turkish = 10,
-    Russian = 11,
-    Japanese = 12,
-    Korean = 13,
-    ChineseSimple = 14
+    System = 1
 }
