@@ -165,6 +165,40 @@ namespace GARDENOR.Tests
         }
 
         /// <summary>
+        /// A file is the platform syncher's once, through its own folder; standard and units are not.
+        /// </summary>
+        [Fact]
+        public void PlatformSyncherListsAFileOnlyThroughItsOwnFolder()
+        {
+            Write("configuration/plugins/x/p.txt", "p");
+            Write("configuration/standard/s.txt", "s");
+            Write("configuration/units/u.txt", "u");
+            Listing();
+            var errors = new List<string>();
+            Hook.OnEvent = e =>
+            {
+                if (e.Level >= Level.Error) lock (errors) errors.Add(e.RenderedMessage);
+            };
+
+            Sync();
+
+            Assert.Empty(errors);
+            Assert.Equal("p", File.ReadAllText(Path.Combine(_local, "configuration/plugins/x/p.txt")));
+            Assert.False(Directory.Exists(Path.Combine(_local, "configuration/standard")));
+            Assert.False(Directory.Exists(Path.Combine(_local, "configuration/units")));
+        }
+
+        [Fact]
+        public void FolderHoldingOnlyFilesArrives()
+        {
+            Write("userdata/allusers/all.txt", "all");
+
+            Sync();
+
+            Assert.Equal("all", File.ReadAllText(Path.Combine(_local, "userdata/allusers/all.txt")));
+        }
+
+        /// <summary>
         /// As a restart of the program: the states of the pass before are gone.
         /// </summary>
         private static void Restart()

@@ -141,6 +141,14 @@ namespace GARDENOR.Sync
 
         public void GetFiles(bool rootFolderIncluded)
         {
+            // The root goes into the lists before they are taken, so a folder holding only files
+            // is not an empty server list.
+            if (rootFolderIncluded)
+            {
+                DestinationFileHandler.AddRootDir();
+                SourceFileHandler.AddRootDir();
+            }
+
             IEnumerable<string> tmpCDirs = DestinationFileHandler.MakeRelative();
             var tmpSDirs = SourceFileHandler.MakeRelative();
             // An empty server folder list stops the pass before DeleteDirectoriesNotOnServer runs,
@@ -158,12 +166,6 @@ namespace GARDENOR.Sync
             {
                 this._stop.Invoke();
                 return;
-            }
-
-            if (rootFolderIncluded)
-            {
-                DestinationFileHandler.AddRootDir();
-                SourceFileHandler.AddRootDir();
             }
 
             // Both analyzer threads are created before the pause check, but they are started only

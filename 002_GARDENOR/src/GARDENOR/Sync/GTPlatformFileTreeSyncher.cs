@@ -40,7 +40,7 @@ namespace GARDENOR.Sync
                 // Each area is excluded twice: the folder itself by equality and everything below
                 // it by prefix. The appended separator keeps a sibling such as "Users2" from
                 // matching "Users". Plot, the resource folder and "data" only get the prefix
-                // check, so the folders themselves stay listed while their contents are dropped.
+                // check, so the folders themselves stay listed while their subfolders are dropped.
                 var serverDirectories = SyncWorker.SourceFileHandler
                     .Directories
                     .Where(serverDirectory => !serverDirectory.Equals(Path.Combine(SyncWorker.SourceFileHandler.Source, Configuration, Database), StringComparison.InvariantCultureIgnoreCase))
@@ -60,9 +60,9 @@ namespace GARDENOR.Sync
                 foreach (var serverDirectory in serverDirectories)
                 {
                     directories.Enqueue(serverDirectory);
-                    // Only files whose path starts with a kept directory survive. Files with an
-                    // empty name are dropped.
-                    files.AddRange(SyncWorker.SourceFileHandler.Files.Where(x => !x.FullName.IsEmpty() && x.FullName.StartsWith(serverDirectory, StringComparison.OrdinalIgnoreCase)));
+                    // Only files whose own folder is a kept directory survive, each once. Files
+                    // with an empty name are dropped.
+                    files.AddRange(SyncWorker.SourceFileHandler.Files.Where(x => !x.FullName.IsEmpty() && serverDirectory.Equals(Path.GetDirectoryName(x.FullName), StringComparison.OrdinalIgnoreCase)));
                 }
                 // Replaces the source listings, so FindDifferences only sees the kept directories
                 // and files.

@@ -29,9 +29,12 @@ namespace GARDENOR.Sync.Generic
         protected T Handler { get; }
         protected abstract string Root { get; }
 
+        /// <summary>
+        /// Only a root that is there: a server listing that can't be read stays empty.
+        /// </summary>
         public void AddRootDir()
         {
-            Directories = Directories.Concat(new[] { Root }).ToList();
+            if (Handler.IsDirectory(Root)) Directories = Directories.Concat(new[] { Root }).ToList();
         }
 
         /// <summary>
@@ -144,7 +147,7 @@ namespace GARDENOR.Sync.Generic
 
         private string MakeRelative(string path)
         {
-            return path.Substring(Root.Length + 1);
+            return path.Length > Root.Length ? path.Substring(Root.Length + 1) : "";
         }
     }
 }
