@@ -1,3 +1,4 @@
+using System.Reflection;
 using GARDENOR.Comm;
 using ServiceWire.NamedPipes;
 using Shared;
@@ -81,11 +82,13 @@ namespace GARDENOR.Tests
             // The listener stops within half a second after the close.
             Thread.Sleep(1000);
 
-            Assert.ThrowsAny<Exception>(() =>
+            // ServiceWire makes its proxy by reflection: the closed pipe's timeout comes wrapped
+            var error = Assert.Throws<TargetInvocationException>(() =>
             {
                 using var satellite = Connect("starter");
                 satellite.Proxy.SyncStarted("token");
             });
+            Assert.IsType<TimeoutException>(error.InnerException);
             GC.KeepAlive(receiver);
         }
 

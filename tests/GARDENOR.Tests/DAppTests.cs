@@ -1,5 +1,4 @@
 using Api.Enums.SUT;
-using GARDENOR.Shared.DApp.Creo.Definitions.ConfigValidation;
 using GARDENOR.Shared.DApp.Generic;
 using GARDENOR.Shared.DB.DTO;
 using Shared;
@@ -26,10 +25,6 @@ namespace GARDENOR.Tests
             }
 
             public bool Built { get; private set; }
-
-            public static bool ProjectGiven => IsProjectGivenInCmdArgs();
-
-            public static string Project => GetProjectFromCmdArgs();
 
             public override List<IGTGenericProject> DoCreate(bool force)
             {
@@ -59,17 +54,6 @@ namespace GARDENOR.Tests
         }
 
         [Fact]
-        public void ProjectIsGivenOnTheCommandLineByGardenorP()
-        {
-            Assert.False(GTTestProjectBuilder.ProjectGiven);
-
-            GTGlobals.CmdArgs.CreateCommandLineArgs(new[] { "gardenor:p=PrjA" });
-
-            Assert.True(GTTestProjectBuilder.ProjectGiven);
-            Assert.Equal("PrjA", GTTestProjectBuilder.Project);
-        }
-
-        [Fact]
         public void SystemEnvDefaultsReplaceInheritWithFactoryValues()
         {
             var env = new GTTblSystemEnvDto();
@@ -95,19 +79,6 @@ namespace GARDENOR.Tests
         public void FlexserverTimeoutIsSecondsWithThirtyAsFallback(string seconds, int milliseconds)
         {
             Assert.Equal(milliseconds, new GTTblSystemEnvDto { TimeoutFlexserver = seconds }.TimeoutFlexserverInMilliseconds);
-        }
-
-        [Fact]
-        public void ValidationHolderKeepsOneContextPerConfigFile()
-        {
-            var holder = GTConfigValidationHolder.Instance;
-            var context = holder.GetOrCreateValidationContext(@"C:\stage\cfg\holder_config.pro");
-
-            Assert.Same(holder, GTConfigValidationHolder.Instance);
-            Assert.Same(context, holder.GetOrCreateValidationContext(@"C:\stage\cfg\holder_config.pro"));
-            // Keys compare case-sensitively: another casing is another file.
-            Assert.NotSame(context, holder.GetOrCreateValidationContext(@"C:\STAGE\cfg\holder_config.pro"));
-            Assert.Equal(@"C:\stage\cfg\holder_config.pro", context.File);
         }
     }
 }

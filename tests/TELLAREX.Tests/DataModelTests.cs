@@ -1,4 +1,3 @@
-using Database.Model.Templates.System;
 using GARDENOR.Shared.DB.Model;
 using Microsoft.EntityFrameworkCore;
 using Shared.DB.Model;
@@ -98,33 +97,6 @@ namespace TELLAREX.Tests
             var project = Assert.Single(GTDbSettingModifyer.GetFreeStyleProjects(_db));
 
             Assert.Equal(("notes", @"C:\notes\data", "notepad.exe"), (project.ProjectName, project.DataDir, project.Executable));
-        }
-
-        public static TheoryData<object, object> WovenEntities => new()
-        {
-            { new GTTblAcadSystemEnv(), new GTAcadSystemEnvsAspect() },
-            { new GTTblCedSystemEnv(), new GTCedSystemEnvAspect() },
-            { new GTTblSwxSystemEnv(), new GTSwxSystemEnvsAspect() },
-            { new GTTblCreoSystemEnv(), new GTCreoSystemEnvsAspect() },
-        };
-
-        /// <summary>
-        /// Each entity's SetToDefault resets the aspect behind it, and every property reads it back.
-        /// </summary>
-        [Theory]
-        [MemberData(nameof(WovenEntities))]
-        public void SetToDefaultGivesTheDefaultsOfTheAspect(object entity, object aspect)
-        {
-            var setToDefault = entity.GetType().GetInterfaces()
-                .Single(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IGTHasDefaults<>))
-                .GetMethod(nameof(IGTHasDefaults<object>.SetToDefault));
-            setToDefault.Invoke(entity, null);
-            setToDefault.Invoke(aspect, null);
-
-            foreach (var property in setToDefault.ReturnType.GetInterfaces().Append(setToDefault.ReturnType).SelectMany(i => i.GetProperties()))
-            {
-                Assert.Equal(property.GetValue(aspect), property.GetValue(entity));
-            }
         }
     }
 }

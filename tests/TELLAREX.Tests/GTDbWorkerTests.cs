@@ -106,7 +106,7 @@ namespace TELLAREX.Tests
             var db = _version87.NewDb();
             Execute(db, "DROP TABLE TblSYSTEMCREO");
 
-            Assert.ThrowsAny<Exception>(() => GTDbWorker.DoWork(db, false, true));
+            Assert.Throws<SqliteException>(() => GTDbWorker.DoWork(db, false, true));
 
             Assert.Throws<SqliteException>(() => Schema(db));
             Assert.NotNull(Scalar(db, "SELECT MAX(Version) FROM VersionInfo"));

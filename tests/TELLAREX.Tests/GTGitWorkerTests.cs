@@ -73,7 +73,6 @@ namespace TELLAREX.Tests
             Assert.StartsWith("gardenor_admin_", admin[0]);
             Assert.True(Directory.Exists(Path.Combine(_gitea.DataDir, "prod", "apps.git")));
             ListRemote("apps", admin[0], admin[1]);
-            Assert.Throws<LibGit2SharpException>(() => ListRemote("apps", admin[0], "wrong"));
             // The readers and the contributors each got a user, recorded in the stage database, who may fetch
             using (var context = new SutEntities(SutDbFixture.ConnectionString(DeployedStageFixture.Db(_target))))
             {

@@ -33,7 +33,9 @@ namespace TELLAREX.Tests
             Write(_source, "parametric", "configuration", "standard", "_config_sut_de_start_gtfc.pro");
             Write(_source, "parametric", "configuration", "application", "protk_gtfc.dat");
             Write(_source, "help", "en", "GARDENOR.html");
-            Write(_source, "help", "en", "GENIUS TOOLS for Creo.html");
+            // The help of the worker's own excluded product (its private name) is left out
+            var excluded = (string)typeof(GTFileWorker).GetField("GTfC", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!.GetValue(null)! + ".html";
+            Write(_source, "help", "en", excluded);
             var folders = new List<string> { Path.Combine(_source, "software"), Path.Combine(_source, "configuration"), Path.Combine(_source, "configuration", "database") };
             var files = new List<string> { Path.Combine(_source, "parametric", "configuration", "application", "protk_gtfc.dat") };
 
@@ -52,7 +54,7 @@ namespace TELLAREX.Tests
             Assert.True(File.Exists(Path.Combine(_target, "parametric", "configuration", "standard", "config.pro")));
             Assert.False(File.Exists(Path.Combine(_target, "parametric", "configuration", "standard", "_config_sut_de_start_gtfc.pro")));
             Assert.True(File.Exists(Path.Combine(_target, "help", "en", "GARDENOR.html")));
-            Assert.False(File.Exists(Path.Combine(_target, "help", "en", "GENIUS TOOLS for Creo.html")));
+            Assert.False(File.Exists(Path.Combine(_target, "help", "en", excluded)));
             Assert.True(Directory.Exists(Path.Combine(_target, "parametric", "configuration", "standard", "PDM")));
             Assert.True(Directory.Exists(Path.Combine(_target, "parametric", "configuration", "users")));
             // Every application gets the standard tree; those not named in the layout worker also their own subfolders

@@ -24,7 +24,7 @@ public static class GTAppUtil
     }
 
     /// <summary>
-    /// The config editor (GENIUS TOOLS Config Editor) in the stage's apps folder, beside gtfc.
+    /// The config editor (gtce) in the stage's apps folder, beside gtfc.
     /// </summary>
     public static string GetConfigEditor()
     {

@@ -8,5 +8,5 @@ internal static class Resources
     /// <summary>
     /// Name of the program in the log header (at most 64 characters).
     /// </summary>
-    public static string AppTitle => "GENIUS TOOLS Environment Administrator";
+    public static string AppTitle => "TELLAREX Environment Administrator";
 }
