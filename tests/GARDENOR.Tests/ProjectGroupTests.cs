@@ -1,8 +1,9 @@
 using CommunityToolkit.Mvvm.DependencyInjection;
 using GARDENOR.Core;
 using GARDENOR.Shared.DApp.Generic;
+using GARDENOR.Shared.DB;
+using GARDENOR.Shared.Util;
 using GARDENOR.ViewModel;
-using Shared.DApp.Generic;
 using Shared.DB.Model;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace GARDENOR.Tests
 {
     /// <summary>
     /// The project grid's view model (the container's, as the grid and the add dialog share it) and
-    /// the add dialog's view model on a project group.
+    /// the add dialog's view model on a project group; the project rights.
     /// </summary>
     [Collection("sut.db")]
     public class ProjectGroupTests
@@ -38,9 +39,10 @@ namespace GARDENOR.Tests
                 db.TblCustomProjectGroupAssociation.Add(new GTCustomProjectGroupAssocEntity { CpgId = group.IntId, PrjId = alpha.IntProjectId });
                 db.SaveChanges();
                 groupId = group.IntId;
-                registry.Add(new TestProject(alpha.IntProjectId, "Alpha"));
-                registry.Add(new TestProject(beta.IntProjectId, "Beta"));
             }
+
+            // As the start fills it.
+            registry.Fetch();
 
             var grid = Ioc.Default.GetService<GTRoleProjectViewModel>();
             grid.GroupId = groupId;
@@ -60,20 +62,27 @@ namespace GARDENOR.Tests
             Assert.Equal(new[] { "Beta" }, Shown(grid));
         }
 
-        private static IEnumerable<string> Shown(GTRoleProjectViewModel grid) => grid.PrjList.Where(grid.FilterFunc).Select(p => p.Name).OrderBy(n => n);
-
-        private sealed class TestProject : IGTGenericProject
+        /// <summary>
+        /// A project granted to a user group (TblPrjUnitAggregation) is the right of its members only.
+        /// </summary>
+        [Fact]
+        public void ProjectRightsComeFromTheUserGroupsHoldingTheUser()
         {
-            public TestProject(long id, string name)
+            var group = GTDataBase.GetInstance().CreateUserGroup();
+            using (var db = _fixture.Context())
             {
-                Id = id;
-                Name = name;
+                var member = new GTUserEntity { TxtUserName = "member" };
+                db.TblUser.AddRange(member, new GTUserEntity { TxtUserName = "other" });
+                db.SaveChanges();
+                GTDataBase.GetInstance().AddMemberToGroup(member.IntUserId, group.IntId);
+                db.TblPrjUnitAggregation.Add(new GTTblPrjUnitAggregation { AncestorId = group.IntId, ItemId = 42, PrjType = GTProjectType.Creo });
+                db.SaveChanges();
             }
 
-            public long Id { get; }
-            public string Name { get; }
-            public string Description => null;
-            public GTProjectType ProjectType => GTProjectType.Creo;
+            Assert.True(GTRightUtil.UserHasProjectRights(42, GTProjectType.Creo, "member"));
+            Assert.False(GTRightUtil.UserHasProjectRights(42, GTProjectType.Creo, "other"));
         }
+
+        private static IEnumerable<string> Shown(GTRoleProjectViewModel grid) => grid.PrjList.Where(grid.FilterFunc).Select(p => p.Name).OrderBy(n => n);
     }
 }

@@ -6,7 +6,11 @@ using log4net.Appender;
 using log4net.Config;
 using log4net.Core;
 using Shared;
+using GARDENOR.Shared.Messages;
 using Shared.AppStatus;
+using Shared.DB.DTO;
+using Shared.DB.Model;
+using Shared.Enums.SUT;
 using Shared.Messages;
 using Shared.Messages.Impl;
 using Shared.Util;
@@ -41,8 +45,9 @@ namespace GARDENOR.Tests
 
         public SyncTests()
         {
-            _server = Path.Combine(_dir, "caddepot", "prod");
-            _local = Path.Combine(_dir, "local", "prod");
+            // Stages named as the running one, as the start syncs them.
+            _server = Path.Combine(_dir, "caddepot", GTAppUtil.GetAppSystem());
+            _local = Path.Combine(_dir, "local", GTAppUtil.GetAppSystem());
             // As App.OnStartup: the program's status handler lives before any state is posted.
             _ = GTGlobals.AppStatus;
             Restart();
@@ -59,6 +64,7 @@ namespace GARDENOR.Tests
         public void Dispose()
         {
             Hook.OnEvent = null;
+            GTMessenger.UnregisterAll(this);
             Restart();
             Directory.Delete(_dir, true);
         }
@@ -199,13 +205,62 @@ namespace GARDENOR.Tests
         }
 
         /// <summary>
+        /// Run from the server's stage, GARDENOR's start installs it into SyncDestination, then
+        /// restarts the local copy.
+        /// </summary>
+        [Fact]
+        public void StartInstallsIntoSyncDestinationThenRestartsTheLocalCopy()
+        {
+            var restart = StartValues();
+
+            GTFileSyncer.StartSync();
+
+            Assert.True(restart.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Equal("a", File.ReadAllText(Path.Combine(_local, "parametric/text/a.txt")));
+            Assert.Equal(GTAppUtil.GetExecutable(_local), GTFileSyncer.OtherSide);
+        }
+
+        /// <summary>
+        /// What F7 and F6 run: pause and resume, and one pass now.
+        /// </summary>
+        [Fact]
+        public void F7PausesAndResumesAndF6SyncsNow()
+        {
+            var restart = StartValues();
+            GTMessenger.Send(new GTAddAppStatus(GTAppStates.SyncEnabled));
+
+            GTFileSyncer.PauseResume();
+            Assert.True(GTGlobals.AppStatus.Contains(GTAppStates.SyncPaused));
+            GTFileSyncer.PauseResume();
+            Assert.False(GTGlobals.AppStatus.Contains(GTAppStates.SyncPaused));
+
+            GTFileSyncer.SyncNow();
+            Assert.True(restart.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Equal("a", File.ReadAllText(Path.Combine(_local, "parametric/text/a.txt")));
+        }
+
+        /// <summary>
+        /// The start's values: sync active, into SyncDestination, from the main sync server. Set
+        /// once the restart a pass asks for is sent.
+        /// </summary>
+        private ManualResetEventSlim StartValues()
+        {
+            GTGlobals.SystemEnv = new GTTblSystemEnv { SyncActive = GTYesNo.Yes, SyncDestination = Path.GetDirectoryName(_local) };
+            GTGlobals.GetSyncServer = new GTSyncServerList { new BelneVanServerDto { IsMain = true, TxtPath = Path.GetDirectoryName(_server) } };
+            var restart = new ManualResetEventSlim();
+            GTMessenger.Register<GTDoRestartMessage>(this, (_, _) => restart.Set());
+            return restart;
+        }
+
+        /// <summary>
         /// As a restart of the program: the states of the pass before are gone.
         /// </summary>
         private static void Restart()
         {
             foreach (var state in new[]
                      {
-                         GTAppStates.InitSync, GTAppStates.NeedsRestart, GTAppStates.SyncPaused, GTAppStates.XtopFound
+                         GTAppStates.InitSync, GTAppStates.NeedsRestart, GTAppStates.SyncPaused, GTAppStates.XtopFound,
+                         GTAppStates.SyncEnabled
                      })
             {
                 GTMessenger.Send(new GTRemoveAppStatus(state));

@@ -43,7 +43,7 @@ public abstract class GTAbstractGlobals
     public static string LogfileName
     {
         get;
-        protected set;
+        set;
     }
 
     public static ObservableCollection<GTLangItem> SelectableLangs

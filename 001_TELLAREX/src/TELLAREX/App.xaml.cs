@@ -85,7 +85,7 @@ public partial class App
         Environment.Exit(0);
     }
 
-    private static AsyncTargetWrapper CreateAsyncLogger(
+    public static AsyncTargetWrapper CreateAsyncLogger(
         string file,
         string name)
     {

@@ -295,6 +295,11 @@ public partial class MainWindow
         GTMessenger.Send(new GTShutdownMessage());
     }
 
+    private void Window_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+    {
+        (DataContext as GTAbstractMainViewModel)?.ExecuteShortcut(e.Key);
+    }
+
     private void HamburgerMenuControl_OnItemInvoked(object sender, HamburgerMenuItemInvokedEventArgs e)
     {
         var menuItem = e.InvokedItem as GTMenuItem;

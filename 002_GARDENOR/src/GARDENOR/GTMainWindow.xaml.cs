@@ -1,6 +1,8 @@
 using System.ComponentModel;
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using GARDENOR.Configurator.UI.Controls.Dialogs;
 using GARDENOR.Messages;
@@ -11,13 +13,16 @@ using GARDENOR.ViewModel;
 using Shared.DB.Enums;
 using Shared.Messages;
 using Shared.Messages.Impl;
+using Shared.Threading;
+using Shared.Util;
 using Shared.ViewModel;
 
 namespace GARDENOR;
 
 /// <summary>
 /// The configurator window: user, computer and project groups and the sync servers. It shows the
-/// flyouts the screens ask for; the main view model answers the progress and ask-user messages.
+/// flyouts and help pages the screens ask for; the main view model answers the progress and ask-user
+/// messages and the F-keys.
 /// </summary>
 public partial class GTMainWindow
 {
@@ -27,14 +32,15 @@ public partial class GTMainWindow
     public GTMainWindow()
     {
         DataContext = Ioc.Default.GetService<GTAbstractMainViewModel>();
+        // The sync servers' page asks for its help page while InitializeComponent creates it.
+        GTMessenger.Register<GTHelpBrowseMessage>(this, ShowHelp);
         InitializeComponent();
         GTMessenger.Register<GTShowFlyout>(this, ShowFlyout);
+        GTMessenger.Register<GTDatabaseLoaded>(this, (_, _) => GTDispatcherHelper.CheckBeginInvokeOnUI(LoadGroups));
 
-        _userGroups.FetchUserGroups();
-        _computerGroups.FetchComputerGroups();
+        LoadGroups();
         UserGroups.ItemsSource = _userGroups;
         ComputerGroups.ItemsSource = _computerGroups;
-        ProjectGroups.ItemsSource = GTDataBase.GetInstance().GetProjectGroups();
         UserMembers.ItemsSource = Ioc.Default.GetService<GTUserGroupEntryViewModel>();
         ComputerMembers.ItemsSource = Ioc.Default.GetService<GTComputerGroupEntryViewModel>();
         LdapQueries.ItemsSource = Ioc.Default.GetService<GTLdapGroupEntryViewModel>();
@@ -59,6 +65,20 @@ public partial class GTMainWindow
             Ioc.Default.GetService<GTComputerGroupEntryViewModel>().FetchComputerGroupsEntries(group.Id);
     }
 
+    private void DeleteLdapQuery(object sender, RoutedEventArgs e)
+    {
+        // The blank row at the end holds no stored query yet.
+        if ((sender as FrameworkElement)?.DataContext is GTLdapGroupQueryViewModel { QueryDto.IntId: > 0 } query)
+            Ioc.Default.GetService<GTLdapGroupEntryViewModel>().OnRemoveComputerFromGroup(query.QueryDto.IntId);
+    }
+
+    private void LoadGroups()
+    {
+        _userGroups.FetchUserGroups();
+        _computerGroups.FetchComputerGroups();
+        ProjectGroups.ItemsSource = GTDataBase.GetInstance().GetProjectGroups();
+    }
+
     private void NewComputerGroup(object sender, RoutedEventArgs e)
     {
         ComputerGroups.SelectedItem = _computerGroups.CreateNewGroup(GTGroupType.Computer);
@@ -81,6 +101,12 @@ public partial class GTMainWindow
             Dispatcher.BeginInvoke(new Action(query.SaveGroup));
     }
 
+    private void SaveLdapUser(object sender, DataGridRowEditEndingEventArgs e)
+    {
+        if (e.EditAction == DataGridEditAction.Commit && e.Row.Item is GTSimpleGroupEntryDto user)
+            Dispatcher.BeginInvoke(new Action(() => GTLdapGroupEntryViewModel.SaveShadowUser(user)));
+    }
+
     private void ShowFlyout(object recipient, GTShowFlyout msg)
     {
         if (msg.Position == GTShowFlyout.GTFlyoutPosition.Top)
@@ -90,6 +116,18 @@ public partial class GTMainWindow
         }
 
         msg.PostLoad?.Invoke();
+    }
+
+    /// <summary>
+    /// The page from the help folder, as TELLAREX's wizards show theirs; once the window is made.
+    /// </summary>
+    private void ShowHelp(object recipient, GTHelpBrowseMessage msg)
+    {
+        Dispatcher.BeginInvoke(new Action(() =>
+        {
+            var page = GTAppUtil.GetTellarexHelpFile(msg.Page);
+            if (File.Exists(page)) HelpBrowser.Navigate(new Uri(page));
+        }));
     }
 
     private void UserGroupChanged(object sender, SelectionChangedEventArgs e)
@@ -102,5 +140,10 @@ public partial class GTMainWindow
     private void Window_Closing(object sender, CancelEventArgs e)
     {
         GTMessenger.Send(new GTShutdownMessage());
+    }
+
+    private void Window_PreviewKeyDown(object sender, KeyEventArgs e)
+    {
+        (DataContext as GTAbstractMainViewModel)?.ExecuteShortcut(e.Key);
     }
 }

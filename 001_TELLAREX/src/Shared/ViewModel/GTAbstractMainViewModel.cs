@@ -147,12 +147,15 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
         Process.Start(new ProcessStartInfo { FileName = GTAppUtil.GetUserHome(), UseShellExecute = true });
     }
 
-    protected static void OpenLogFile()
+    /// <summary>
+    /// The log file of that name in the user's home, the program's own when none is named.
+    /// </summary>
+    protected static void OpenLogFile(string name = null)
     {
         try
         {
             ProcessStartInfo pwi = new();
-            pwi.FileName = GTFileUtil.PathCombine(GTAppUtil.GetUserHome(), GTAbstractGlobals.LogfileName);
+            pwi.FileName = GTFileUtil.PathCombine(GTAppUtil.GetUserHome(), name ?? GTAbstractGlobals.LogfileName);
             pwi.UseShellExecute = true;
             Process.Start(pwi);
         }

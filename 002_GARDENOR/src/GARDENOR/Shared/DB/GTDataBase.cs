@@ -208,16 +208,23 @@ namespace GARDENOR.Shared.DB
         }
 
         /// <summary>
-        /// The stage's Creo and free style projects that are not in the project group.
+        /// The stage's Creo and free style projects.
+        /// </summary>
+        public List<GTProjectGroupEntryDto> GetProjects()
+        {
+            using var db = Open();
+            return db.TblProject.Select(p => new GTProjectGroupEntryDto { Id = p.IntProjectId, Name = p.TxtProjectName, Description = p.TxtComment, ProjectType = GTProjectType.Creo }).AsEnumerable()
+                .Concat(db.TblFreeStyleProject.Select(p => new GTProjectGroupEntryDto { Id = p.IntId, Name = p.ProjectName, Description = p.Comment, ProjectType = GTProjectType.FreeStyle }))
+                .OrderBy(p => p.Name).ToList();
+        }
+
+        /// <summary>
+        /// The stage's projects that are not in the project group.
         /// </summary>
         public List<GTProjectGroupEntryDto> GetProjectsNotInProjectGroup(long groupId)
         {
             var inGroup = GetProjectsForRole(groupId);
-            using var db = Open();
-            return db.TblProject.Select(p => new GTProjectGroupEntryDto { Id = p.IntProjectId, Name = p.TxtProjectName, ProjectType = GTProjectType.Creo }).AsEnumerable()
-                .Concat(db.TblFreeStyleProject.Select(p => new GTProjectGroupEntryDto { Id = p.IntId, Name = p.ProjectName, ProjectType = GTProjectType.FreeStyle }))
-                .Where(p => !inGroup.Any(x => x.ProjectId == p.Id && x.ProjectType == p.ProjectType))
-                .OrderBy(p => p.Name).ToList();
+            return GetProjects().Where(p => !inGroup.Any(x => x.ProjectId == p.Id && x.ProjectType == p.ProjectType)).ToList();
         }
 
         public List<GTRoleProjectDto> GetProjectsForRole(long groupId)
@@ -271,7 +278,7 @@ namespace GARDENOR.Shared.DB
 
         #endregion
 
-        private SutEntities Open()
+        internal SutEntities Open()
         {
             return new SutEntities($"Data Source={DatabasePath};Password=<db-password>;");
         }
