@@ -157,6 +157,17 @@ namespace TELLAREX.Tests
         }
 
         [Fact]
+        public void ModifyWizardShowsTheStoredTelemetryOfTheChosenStage()
+        {
+            var stage = _deployed.NewStage();
+            var model = new GTEditSynchronizationWizardViewModel { CadPoolPath = Path.GetDirectoryName(stage), TelemetryActive = true };
+
+            model.FetchSynchronization(Path.GetFileName(stage) + " | Version 11.1.0.5");
+
+            Assert.False(model.TelemetryActive);
+        }
+
+        [Fact]
         public void SavedUserReadsBackInItsRole()
         {
             var stage = _deployed.NewStage();

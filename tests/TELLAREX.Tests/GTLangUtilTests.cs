@@ -41,5 +41,25 @@ namespace TELLAREX.Tests
             Assert.Equal("File 2/5", GTLangUtil.GetTranslation("FILE_SNYC_PROGRESS", "2/5"));
             Assert.Equal("Tellarex_Unknown", GTLangUtil.GetTranslation("Tellarex_Unknown", "2/5"));
         }
+
+        /// <summary>
+        /// The build ships the English dictionary as the default one.
+        /// </summary>
+        [Fact]
+        public void LanguageWithoutADictionaryOfItsOwnGetsTheDefaultOne()
+        {
+            var file = Path.Combine(GTAppUtil.GetLocalizationDir(), "tellarex.default.xaml");
+            File.Move(_file, file);
+            try
+            {
+                GTLangUtil.SwitchLanguage("fr-FR");
+
+                Assert.Equal("Required", GTLangUtil.GetTranslation("Validation_Required"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for MahApps.Metro.Controls.Flyout, FlyoutsControl and Position: a flyout is content
-// that is shown over the window while IsOpen is true and hidden otherwise.
+// that is shown over the window while IsOpen is true and hidden otherwise; its close button (the
+// Close command) sets IsOpen to false.
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace MahApps.Metro.Controls
 {
@@ -35,6 +37,7 @@ namespace MahApps.Metro.Controls
         public Flyout()
         {
             Visibility = Visibility.Collapsed;
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Close, (_, _) => IsOpen = false));
         }
 
         public Position Position

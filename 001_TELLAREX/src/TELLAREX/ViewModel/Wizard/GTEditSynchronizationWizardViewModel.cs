@@ -122,6 +122,7 @@ namespace TELLAREX.ViewModel.Wizard
             try
             {
                 GTDbWorker.GetSyncAndLicServer(Path.Combine(CadPoolPath,currentInstallation.Split('|')[0].Trim()),this);
+                TelemetryActive = GTDbWorker.GetTelemetry(Path.Combine(CadPoolPath,currentInstallation.Split('|')[0].Trim()));
                 IsReadOnly = false;
                 IsEnabled = true;
             }
