@@ -43,7 +43,7 @@ namespace TELLAREX.Tests
         }
 
         /// <summary>
-        /// The build ships the English dictionary as the default one.
+        /// A culture other than de or en gets the default dictionary (the build ships the English one).
         /// </summary>
         [Fact]
         public void LanguageWithoutADictionaryOfItsOwnGetsTheDefaultOne()
