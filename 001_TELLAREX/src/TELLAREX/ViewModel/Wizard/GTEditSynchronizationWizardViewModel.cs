@@ -121,8 +121,9 @@ namespace TELLAREX.ViewModel.Wizard
           if (currentInstallation.IsEmpty()) return;
             try
             {
-                GTDbWorker.GetSyncAndLicServer(Path.Combine(CadPoolPath,currentInstallation.Split('|')[0].Trim()),this);
-                TelemetryActive = GTDbWorker.GetTelemetry(Path.Combine(CadPoolPath,currentInstallation.Split('|')[0].Trim()));
+                var targetDir = Path.Combine(CadPoolPath,currentInstallation.Split('|')[0].Trim());
+                GTDbWorker.GetSyncAndLicServer(targetDir,this);
+                TelemetryActive = GTDbWorker.GetTelemetry(targetDir);
                 IsReadOnly = false;
                 IsEnabled = true;
             }
