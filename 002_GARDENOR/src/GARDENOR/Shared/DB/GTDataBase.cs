@@ -189,6 +189,15 @@ namespace GARDENOR.Shared.DB
             db.SaveChanges();
         }
 
+        /// <summary>
+        /// The aliases stored for shadow users, by SID.
+        /// </summary>
+        public Dictionary<string, string> GetShadowUserAliases()
+        {
+            using var db = Open();
+            return db.TblShadowUser.ToDictionary(s => s.ObjectSid, s => s.TxtSutAlias);
+        }
+
         #endregion
 
         #region Projects
