@@ -3,7 +3,6 @@ namespace Database.Model.Templates.System
     using global::System;
     using global::System.ComponentModel.DataAnnotations;
     using global::System.ComponentModel.DataAnnotations.Schema;
-    using global::System.Net.NetworkInformation;
     using Api.Enums.SUT;
     using CreoApp.Install.Enum;
     using PostSharp.Aspects;
@@ -382,7 +381,7 @@ namespace Database.Model.Templates.System
             WcContextType = 3;
             WcSetOnline = GTYesNo.No;
             WcSrvName = Environment.MachineName;
-            WcSrvUrl = "http://" + GetFqdn() + "/Windchill";
+            WcSrvUrl = "http://" + TblSYSTEMCREO.GetFqdn() + "/Windchill";
             WcWs = nameof(GTContextType.Standard);
             SyncBeforeProjectStart = GTYesNo.No;
             SyncOnDisconnect = GTYesNo.No;
@@ -399,15 +398,6 @@ namespace Database.Model.Templates.System
             XmlFiles = string.Empty;
             StandardSystemEnvs = null;
             return this;
-        }
-
-        /// <summary>
-        /// Host and domain of this machine, read on each reset.
-        /// </summary>
-        private static string GetFqdn()
-        {
-            IPGlobalProperties ipGlobalProps = IPGlobalProperties.GetIPGlobalProperties();
-            return $"{ipGlobalProps.HostName}.{ipGlobalProps.DomainName}";
         }
     }
 }

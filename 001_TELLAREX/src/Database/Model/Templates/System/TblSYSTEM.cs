@@ -124,7 +124,7 @@ public class TblSYSTEMCREO : IGTIsSystemEnv, IGTHasSystemEnv {
     /// The host and domain are read fresh on each call and are not cached. A change to the network
     /// settings shows up on the next reset.
     /// </summary>
-    private static string GetFqdn() {
+    internal static string GetFqdn() {
         IPGlobalProperties ipGlobalProps = IPGlobalProperties.GetIPGlobalProperties();
         return $"{ipGlobalProps.HostName}.{ipGlobalProps.DomainName}";
     }
