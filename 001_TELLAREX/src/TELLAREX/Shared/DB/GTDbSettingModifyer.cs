@@ -199,7 +199,7 @@ namespace TELLAREX.Shared.DB
             return ipProps.HostName + "." + ipProps.DomainName;
         }
 
-        private static List<T> GetInstancesForType<T>(Type type)
+        internal static List<T> GetInstancesForType<T>(Type type)
         {
             var impleingingTypes = GetClassesOfType(type);
             var result = new List<T>();
