@@ -11,13 +11,7 @@ namespace PostSharp.Aspects
     {
         public AdviceArgs(object instance)
         {
-            Instance = instance;
         }
-
-        /// <summary>
-        /// The object the advice runs for.
-        /// </summary>
-        public object Instance { get; set; }
     }
 
     public class MethodExecutionArgs : AdviceArgs
