@@ -9,16 +9,6 @@ using Xunit;
 
 namespace GARDENOR.Tests
 {
-    /// <summary>
-    /// The receiver's pipes, the command line and the pre-shutdown message are the process's own:
-    /// these tests run alone.
-    /// </summary>
-    [CollectionDefinition(nameof(CommTests), DisableParallelization = true)]
-    public class CommCollection
-    {
-    }
-
-    [Collection(nameof(CommTests))]
     public class CommTests
     {
         public CommTests()

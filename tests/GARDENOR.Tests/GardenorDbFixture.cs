@@ -4,7 +4,6 @@ using GARDENOR.Shared.DB;
 using GARDENOR.Shared.DB.Model;
 using GARDENOR.Shared.ViewModel.Group;
 using GARDENOR.ViewModel;
-using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Shared.Messages;
 using Shared.Messages.Impl;
@@ -46,11 +45,10 @@ namespace GARDENOR.Tests
 
         public string Db { get; }
 
-        public SutEntities Context() => new(SutDbFixture.ConnectionString(Db));
+        public SutEntities Context() => GTDataBase.GetInstance().Open();
 
         public void Dispose()
         {
-            SqliteConnection.ClearAllPools();
             _sut.Dispose();
         }
     }

@@ -19,18 +19,9 @@ using Xunit;
 namespace GARDENOR.Tests
 {
     /// <summary>
-    /// The app states are the process's own: these tests run alone.
-    /// </summary>
-    [CollectionDefinition(nameof(SyncTests), DisableParallelization = true)]
-    public class SyncCollection
-    {
-    }
-
-    /// <summary>
     /// One pass of the start's synchers (GTFileSyncer.Sync) from a server stage with evnetia's
     /// listing into a local stage.
     /// </summary>
-    [Collection(nameof(SyncTests))]
     public class SyncTests : IDisposable
     {
         private static readonly GTLogHook Hook = new GTLogHook();
@@ -72,6 +63,8 @@ namespace GARDENOR.Tests
         [Fact]
         public void FirstSyncCopiesTheTree()
         {
+            // A folder holding only files.
+            Write("userdata/allusers/all.txt", "all");
             Sync();
 
             Assert.True(GTGlobals.AppStatus.Contains(GTAppStates.InitSync));
@@ -192,16 +185,6 @@ namespace GARDENOR.Tests
             Assert.Equal("p", File.ReadAllText(Path.Combine(_local, "configuration/plugins/x/p.txt")));
             Assert.False(Directory.Exists(Path.Combine(_local, "configuration/standard")));
             Assert.False(Directory.Exists(Path.Combine(_local, "configuration/units")));
-        }
-
-        [Fact]
-        public void FolderHoldingOnlyFilesArrives()
-        {
-            Write("userdata/allusers/all.txt", "all");
-
-            Sync();
-
-            Assert.Equal("all", File.ReadAllText(Path.Combine(_local, "userdata/allusers/all.txt")));
         }
 
         /// <summary>

@@ -13,7 +13,6 @@ namespace TELLAREX.Tests
     /// tellarex.config in the user's folder of the stage the tests run in (the parent of their
     /// output folder).
     /// </summary>
-    [Collection("stage")]
     public class GTConfigTests : IDisposable
     {
         private readonly List<GTConfig> _configs = new();

@@ -8,7 +8,6 @@ namespace TELLAREX.Tests
     /// Translations from a language dictionary in the localization folder of the stage the tests
     /// run in.
     /// </summary>
-    [Collection("stage")]
     public class GTLangUtilTests : IDisposable
     {
         private readonly string _file = Path.Combine(GTAppUtil.GetLocalizationDir(), "tellarex.zz.xaml");

@@ -34,14 +34,7 @@ namespace TELLAREX.Tests
                 scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new GTDbWorker.GTBaseTables());
             }
             GTDbWorker.DoDbMigrations(_version87, "2017");
-            using (var connection = new SqliteConnection("Data Source=" + _version87))
-            {
-                connection.Open();
-                using var command = connection.CreateCommand();
-                command.CommandText = $"PRAGMA rekey = '{Key}';";
-                command.ExecuteNonQuery();
-            }
-            SqliteConnection.ClearAllPools();
+            GTDbWorker.Rekey("Data Source=" + _version87, Key);
         }
 
         /// <summary>

@@ -712,7 +712,7 @@ public static class GTDbWorker
     /// Sets the key of the database the connection opens ('' removes it); DecodeDatabase.exe and
     /// EncodeDatabase.exe do the same from outside.
     /// </summary>
-    private static void Rekey(string connectionString, string key)
+    internal static void Rekey(string connectionString, string key)
     {
         using (var connection = new SqliteConnection(connectionString))
         {
