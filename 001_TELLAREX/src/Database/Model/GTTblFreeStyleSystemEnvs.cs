@@ -27,19 +27,18 @@ namespace Database.Model
         /// <returns><see langword="false"/> if the compared objects are not representing the same database entry.</returns>
         public override bool Equals(object obj)
         {
-            // Equality goes by Id against any IGTStandardSystemEnvs, so a free-style entry and a
-            // standard entry with the same Id compare equal.
-            Templates.System.IGTStandardSystemEnvs standardSystemEnvs = obj as Templates.System.IGTStandardSystemEnvs;
-            if (standardSystemEnvs == null)
+            // Equality goes by Id against other IGTFreestyleSystemEnvs entries only.
+            Templates.System.IGTFreestyleSystemEnvs freestyleSystemEnvs = obj as Templates.System.IGTFreestyleSystemEnvs;
+            if (freestyleSystemEnvs == null)
             {
-                // Null and objects without the standard interface are never equal to this entry.
+                // Null and objects without the free-style interface are never equal to this entry.
                 return false;
             }
             else
             {
                 // Entries that are still unsaved share the same Id, so they compare equal to each
                 // other.
-                return this.AsInterface().Id == standardSystemEnvs.Id;
+                return this.AsInterface().Id == freestyleSystemEnvs.Id;
             }
         }
 
