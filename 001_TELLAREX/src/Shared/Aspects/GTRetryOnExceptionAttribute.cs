@@ -30,10 +30,10 @@ public class GTRetryOnExceptionAttribute : MethodInterceptionAspect
             catch
             {
                 // With MaxRetries 20, the method runs at most 21 times. After the last failure the
-                // loop ends without rethrowing, and the caller sees a normal return.
+                // exception is rethrown to the caller.
                 if (++retries > MaxRetries)    // exception
                 {
-                    break;
+                    throw;
                 }
 
                 // 5 ms pause between attempts.
