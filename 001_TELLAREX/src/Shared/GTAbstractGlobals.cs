@@ -66,7 +66,7 @@ public abstract class GTAbstractGlobals
     {
         try
         {
-            using var stream = File.Open(GTFileUtil.PathCombine(GTAppUtil.GetLocalizationDir(), "lang.xaml"), FileMode.Open);
+            using var stream = File.Open(GTFileUtil.PathCombine(GTAppUtil.GetLocalizationDir(), "lang.xaml"), FileMode.Open, FileAccess.Read, FileShare.Read);
             var resourceDict = XamlReader.Load(stream) as ResourceDictionary;
             // If the file does not load as a ResourceDictionary, SelectableLangs is left
             // unchanged, which may still be null, and no fallback is applied.
