@@ -84,9 +84,11 @@ namespace Shared.UI.Dialogs
 
         private void AskFile()
         {
+            var fileTaken = false;
             try
             {
                 _currentFile = _cFiles.First();
+                fileTaken = true;
                 _currentFileCount++;
 
                 FileOfLabel.Text = GTLangUtil.GetTranslation("FILE_SNYC_PROGRESS", $"{_currentFileCount}/{_numberOfFiles}");
@@ -168,9 +170,9 @@ namespace Shared.UI.Dialogs
             }
             catch
             {
-                // Any exception ends the run with callback(false). This includes First() on an
-                // empty list after the last file.
-                DoCallBack();
+                // First() on an empty list after the last file ends the run with callback(false);
+                // any other exception, once a file was taken, ends it with callback(true).
+                DoCallBack(fileTaken);
             }
         }
 
@@ -192,7 +194,7 @@ namespace Shared.UI.Dialogs
                 var element = firstList.ElementAt(i);
                 // Search starts one line before i, so matches further back are ignored. Empty
                 // lines are never used as anchors.
-                var index = secondList.IndexOf(element, i == 0 ? 0 : i - 1);
+                var index = secondList.IndexOf(element, Math.Min(i == 0 ? 0 : i - 1, secondList.Count));
                 if (i != index && index != -1 && !element.IsEmpty())
                 {
 
