@@ -254,7 +254,6 @@ namespace TELLAREX.Configurator.UI
 
         private void CheckDbNeedsUpdateAndCleanUp(GTStoolsMigrationWizardViewModel model, string sourceRootDir, string targetDir, string selectedVersion, bool newLayout)
         {
-            GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
                                                     {
                                                         if (model.StarterUpdate)
                                                         {
@@ -302,14 +301,14 @@ namespace TELLAREX.Configurator.UI
                                                             GTFileWorker.DeleteBackup(GTFileWorker.GetToolsDir(targetDir));
                                                         }
 
-                                                        GTMessenger.Send(new GTAskUserMessage("Dialog_Update_Succ", "Dialog_Update_Succ_Msg", null, new object[]
+                                                        GTDispatcherHelper.CheckBeginInvokeOnUI(() => GTMessenger.Send(new GTAskUserMessage("Dialog_Update_Succ", "Dialog_Update_Succ_Msg", null, new object[]
                                                                                                                                                      {
                                                                                                                                                          selectedVersion, EnvName.Text.Split('|')[0].Trim()
                                                                                                                                                      }, MessageDialogStyle.Affirmative, _ =>
                                                                                                                                                                                         {
                                                                                                                                                                                             BackHome();
-                                                                                                                                                                                        }));
-                                                    });
+                                                                                                                                                                                        })));
+                                                    }
         }
 
         private void CheckMigrations(GTStoolsMigrationWizardViewModel model, string version, string targetVersion)
@@ -587,6 +586,11 @@ namespace TELLAREX.Configurator.UI
                                                                                                                                                                                          {
                                                                                                                                                                                              GTFileWorker.Restore(GTFileWorker.GetSoftwareDir(targetDir));
                                                                                                                                                                                          }
+
+                                                                                                                                                                                         if (model.ToolsUpdate)
+                                                                                                                                                                                         {
+                                                                                                                                                                                             GTFileWorker.Restore(GTFileWorker.GetToolsDir(targetDir));
+                                                                                                                                                                                         }
                                                                                                                                                                                      }
                                                                                                                                                                                      catch
                                                                                                                                                                                      {
@@ -644,7 +648,7 @@ namespace TELLAREX.Configurator.UI
 
                 var tkTarget = Path.Combine(model.CadPoolPath, model.CurrentEnv.Split('|')[0].Trim(), "apps", "gtfc");
                 var tkTargetPar = Path.Combine(model.CadPoolPath, model.CurrentEnv.Split('|')[0].Trim(), "parametric", "apps", "gtfc");
-                var tkSourceNew = Path.Combine(model.InstallDepot, aviSelectedVersion, "parametric", "apps", "gtfc");
+                var tkSourceNew = Path.Combine(model.InstallDepot, model.AviInstallationsDict[aviSelectedVersion], "parametric", "apps", "gtfc");
                 GtfcUpdateButton.IsEnabled = Directory.Exists(tkTarget) || Directory.Exists(tkTargetPar) && Directory.Exists(tkSourceNew);
                 if (!GtfcUpdateButton.IsEnabled)
                 {
