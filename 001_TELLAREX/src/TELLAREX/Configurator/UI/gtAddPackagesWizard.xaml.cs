@@ -91,6 +91,7 @@ namespace TELLAREX.Configurator.UI
         private void Back(object sender, RoutedEventArgs e)
         {
             Validate();
+            FinishedButton.IsEnabled = false;
 
             // Back is disabled when returning to the first step.
             if (_step - 1 == 0)
@@ -298,14 +299,14 @@ namespace TELLAREX.Configurator.UI
                         GTSelectedDataItem singleData = null;
                         // With nothing selected, First throws, so CreateDataDirs is skipped and
                         // singleData stays null. Projects are then created with an empty data
-                        // name. Any exception from CreateDataDirs is swallowed here too, and only
+                        // name. Exceptions from CreateDataDirs reach the outer catch, and only
                         // the first selected data folder's name reaches CreateProjects.
                         try
                         {
                             singleData = selectedData.First();
                             GTFileWorker.CreateDataDirs(selectedData, targetDir);
                         }
-                        catch
+                        catch when (singleData == null)
                         {
                             // ignored
                         }
