@@ -18,6 +18,7 @@ namespace TELLAREX.UI.Control
     public partial class GTDataPackageComponentUi : System.Windows.Controls.UserControl, IGTAddComponent
     {
         private static readonly Logger Logger = LogManager.GetLogger(typeof(GTDataPackageComponentUi).ToString());
+        private GTSelectedDataItem? _renamedItem;
         public GTValidationList<GTSelectedDataItem> AllDataFolder { get; set; }
         public GTValidationList<GTSelectedProjectItem> AllProjectsFolder { get; set; }
         public GTDataPackageComponentUi()
@@ -144,6 +145,7 @@ namespace TELLAREX.UI.Control
             // ones are renamed, so two packages cannot get the same name.
             foreach (var item in AllDataFolder.Where(x => x.IsChecked).Skip(1))
             {
+                _renamedItem = item;
                 item.SuggestedName = SetSuggestedName(envName, item.DisplayName, existingFolders);
             }
         }
@@ -254,10 +256,10 @@ namespace TELLAREX.UI.Control
         }
         private bool ValidateSuggestedName(string name, List<string> existingFolders)
         {
-            // The count includes the item being renamed, so one match is allowed and a second
-            // checked package using the name makes it invalid.
+            // The count leaves out the item being renamed, so any other checked package using the
+            // name makes it invalid.
             return !existingFolders.Contains(name) &&
-                AllDataFolder.Where(x => x.IsChecked).Count(x => x.SuggestedName == name || x.TargetName == name) <= 1;
+                AllDataFolder.Where(x => x.IsChecked).Count(x => x != _renamedItem && (x.SuggestedName == name || x.TargetName == name)) == 0;
         }
         #endregion
     }
