@@ -231,6 +231,7 @@ namespace TELLAREX.UI.Control
                 // plain ones.
                 var name = prj.ProjectName.Contains("_wt_") ? $"{envName}_wt" : envName;
 
+                prj.SuggestedName = string.Empty;
                 prj.SuggestedName = SetSuggestedName(name, prj.ProjectName, existingFolders);
             }
         }
@@ -296,9 +297,9 @@ namespace TELLAREX.UI.Control
 
         private bool ValidateSuggestedName(string name, List<string> existingFolders)
         {
-            // One checked project may already hold the name, because the project being renamed can
-            // be counted against itself; two or more means a clash.
-            return !existingFolders.Contains(name) && this.AllProjectFolder.Where(x => x.IsChecked).Count(x => x.SuggestedName == name || x.TargetName == name) <= 1;
+            // The project being renamed has its suggestion cleared first, so any checked project
+            // already holding the name means a clash.
+            return !existingFolders.Contains(name) && this.AllProjectFolder.Where(x => x.IsChecked).Count(x => x.SuggestedName == name || x.TargetName == name) == 0;
         }
     }
 }
