@@ -36,8 +36,9 @@ namespace TELLAREX.UI
         private void Upgrade(object sender, RoutedEventArgs e)
         {
             // The selection is read on the UI thread and captured by the progress action. If
-            // nothing is selected it is null, and the Split below throws inside the action.
+            // nothing is selected it is null, and no upgrade is started.
             var selectedVersion = (string)InstalledVersionsBox.SelectedItem;
+            if (selectedVersion == null) return;
             GTMessenger.Send(new GTOpenProgressDialogMessage(
                 GTShowMessageConst.Upgrade, $"Upgrading {_name}", "", () => {
 
