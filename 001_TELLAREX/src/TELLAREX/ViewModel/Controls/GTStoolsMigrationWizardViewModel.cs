@@ -195,15 +195,8 @@ namespace TELLAREX.ViewModel.Controls
 
         private void ListStoolsDbs(string rootDir)
         {
-            // The existing list is cleared in place when there is one, rather than replaced.
-            if (StoolsAviDbs == null)
-            {
-                StoolsAviDbs = new List<string>();
-            }
-            else
-            {
-                StoolsAviDbs.Clear();
-            }
+            // The existing list is replaced with a new empty one so the change is announced.
+            StoolsAviDbs = new List<string>();
 
             if (string.IsNullOrEmpty(rootDir))
             {
@@ -217,10 +210,13 @@ namespace TELLAREX.ViewModel.Controls
             }
 
             // Only .abs files directly in the folder are listed, not those in subfolders.
+            List<string> dbs = new List<string>();
             foreach (string file in Directory.GetFiles(dbDir, "*.abs", SearchOption.TopDirectoryOnly))
             {
-                StoolsAviDbs.Add(Path.GetFileName(file));
+                dbs.Add(Path.GetFileName(file));
             }
+
+            StoolsAviDbs = dbs;
         }
     }
 }
