@@ -183,7 +183,7 @@ namespace TELLAREX.Worker {
                     return;
                 }
 
-                var currentPath = (string)envKey.GetValue("Path", string.Empty);
+                var currentPath = (string)envKey.GetValue("Path", string.Empty, RegistryValueOptions.DoNotExpandEnvironmentNames);
                 // This is a substring test, so any existing PATH text that contains newPath counts
                 // as already present.
                 if (currentPath.Contains(newPath)) {
@@ -191,7 +191,7 @@ namespace TELLAREX.Worker {
                 }
 
                 var updatedPath = currentPath + ";" + newPath;
-                envKey.SetValue("Path", updatedPath);
+                envKey.SetValue("Path", updatedPath, RegistryValueKind.ExpandString);
 
                 UIntPtr result;
                 // Broadcasting the change lets processes started later pick up the new PATH. The
@@ -279,8 +279,8 @@ namespace TELLAREX.Worker {
 
                 pwd.MakeReadOnly();
 
-                // The file is written before the sign-up request. If registration fails, later
-                // runs still reuse these credentials.
+                // The file is written before the sign-up request. If registration fails, the error
+                // reaches the caller, which removes the file again.
                 File.WriteAllLines(authFile, lines);
 
                 try {
@@ -331,10 +331,12 @@ namespace TELLAREX.Worker {
                     Logger.Info(d);
                 } else {
                     Logger.Error(r.Content.ReadAsStringAsync().Result);
+                    r.EnsureSuccessStatusCode();
                 }
             } catch (Exception e) {
                 Logger.Error(e.Message);
                 Logger.Debug(e);
+                throw;
             }
         }
 
@@ -530,8 +532,12 @@ namespace TELLAREX.Worker {
 
             var response = httpClient.PostAsync(apiUrl, content).Result;
             Logger.Info(response);
-            // The database record is written whatever status the server returned.
-            GTDbWorker.CreateGitUser(newUsername, "Created by TELLAREX", random, email, targetDir);
+            // The database record is written only when the server accepted the user.
+            if (response.IsSuccessStatusCode) {
+                GTDbWorker.CreateGitUser(newUsername, "Created by TELLAREX", random, email, targetDir);
+            } else {
+                Logger.Error(response.Content.ReadAsStringAsync().Result);
+            }
         }
 
         private static void CreateWindowsService() {
@@ -541,7 +547,7 @@ namespace TELLAREX.Worker {
             var psi = new ProcessStartInfo
             {
                 FileName = "sc",
-                Arguments = $"create \"GENIUS TOOLS Starter Gitea\" binPath= \"{giteaExePath}\"",
+                Arguments = $"create \"GENIUS TOOLS Starter Gitea\" binPath= \"\\\"{giteaExePath}\\\"\"",
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,
                 UseShellExecute = false,
