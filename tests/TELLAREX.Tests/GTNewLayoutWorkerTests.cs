@@ -58,6 +58,18 @@ namespace TELLAREX.Tests
             Assert.False(GTNewLayoutWorker.DoMigrateTargetStructure(_root, couldNotDelete));
         }
 
+        [Fact]
+        public void BatchFileInAnAnsiCodePageKeepsItsBytesWhenItsPathsAreRewritten()
+        {
+            var bat = GTWorkerTests.Write(_root, "parametric", "start.bat");
+            File.WriteAllBytes(bat, System.Text.Encoding.Latin1.GetBytes("copy %GARDENOR_ROOT_DIR%\\data\\Maße.txt\r\n"));
+
+            // The update wizard's migration of a stage older than 9.0.0.1
+            GTNewLayoutWorker.DoCompleteMigration(_root);
+
+            Assert.Equal(System.Text.Encoding.Latin1.GetBytes("copy %GARDENOR_ROOT_DIR%\\parametric\\data\\Maße.txt\r\n"), File.ReadAllBytes(bat));
+        }
+
         private static void AddFreeStyleProject(string db, string projectDir, string dataDir, string executable)
         {
             using var connection = new SqliteConnection(SutDbFixture.ConnectionString(db));

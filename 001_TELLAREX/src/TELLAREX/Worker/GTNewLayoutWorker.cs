@@ -617,7 +617,8 @@ public static class GTNewLayoutWorker
     
     /// <summary>
     /// Detects the encoding from the BOM. Files without a BOM, or shorter than four bytes, fall
-    /// back to UTF-8 without a BOM, because unread bytes stay zero.
+    /// back to UTF-8 without a BOM, because unread bytes stay zero. Such a file that is not valid
+    /// UTF-8 is read as Latin1, which keeps every byte as it was.
     /// </summary>
     private static Encoding GetEncoding(string filename)
     {
@@ -636,6 +637,14 @@ public static class GTNewLayoutWorker
         if (bom[0] == 0xff && bom[1] == 0xfe) return Encoding.Unicode; //UTF-16LE
         if (bom[0] == 0xfe && bom[1] == 0xff) return Encoding.BigEndianUnicode; //UTF-16BE
         if (bom[0] == 0 && bom[1] == 0 && bom[2] == 0xfe && bom[3] == 0xff) return new UTF32Encoding(true, true); //UTF-32BE
+        try
+        {
+            new UTF8Encoding(false, true).GetString(File.ReadAllBytes(filename));
+        }
+        catch (DecoderFallbackException)
+        {
+            return Encoding.Latin1;
+        }
         return new UTF8Encoding(false);
     }
 
