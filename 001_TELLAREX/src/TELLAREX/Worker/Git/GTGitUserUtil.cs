@@ -84,9 +84,15 @@ internal static class GTGitUserUtil
         var email = newUsername + "@gardenor.local";
         var content = new StringContent("{\"email\": \"" + email + "\", \"full_name\": \"GARDENOR Admin\", \"login_name\": \"" + newUsername + "\", \"restricted\": false, \"username\": \"" + newUsername + "\", \"must_change_password\": false, \"password\": \"" + passPhrase + "\" }", Encoding.UTF8, "application/json");
 
-        // .Result blocks until the response arrives. The response is only logged, and the database
-        // record is written whatever the status.
-        Logger.Info(httpClient.PostAsync(url, content).Result);
+        // .Result blocks until the response arrives. The response is logged, and the database
+        // record is written only when the server accepted the user.
+        using var response = httpClient.PostAsync(url, content).Result;
+        Logger.Info(response);
+        if (!response.IsSuccessStatusCode)
+        {
+            Logger.Error("Git user " + newUsername + " was not created: " + response.StatusCode);
+            return;
+        }
 
         GTDbWorker.CreateGitUser(newUsername, "Created by TELLAREX", passPhrase, email, targetDir);
 
