@@ -39,21 +39,19 @@ namespace GARDENOR.Comm {
         /// </summary>
         private static void SendDatabaseSelected()
         {
-            try
+            while (true)
             {
-                // The 300 ms wait comes before the database path is read.
-                System.Threading.Thread.Sleep(300);
-                WeakReferenceMessenger.Default.Send(new GTDbSelectedMessage(Path.GetDirectoryName(GTDataBase.GetInstance().DatabasePath), Path.GetFileName((GTDataBase.GetInstance().DatabasePath)), 0));
-            }
-            catch
-            {
-                // On failure the method calls itself again, waiting another 300 ms first.
                 try
                 {
-                    SendDatabaseSelected();
+                    // The 300 ms wait comes before the database path is read.
+                    System.Threading.Thread.Sleep(300);
+                    WeakReferenceMessenger.Default.Send(new GTDbSelectedMessage(Path.GetDirectoryName(GTDataBase.GetInstance().DatabasePath), Path.GetFileName((GTDataBase.GetInstance().DatabasePath)), 0));
+                    return;
                 }
                 catch
-                { }
+                {
+                    // On failure the method tries again, waiting another 300 ms first.
+                }
             }
 
         }
