@@ -34,6 +34,17 @@ namespace GARDENOR.Tests
             Assert.Throws<SqliteException>(() => Execute("", "SELECT COUNT(*) FROM sqlite_master"));
         }
 
+        [Fact]
+        public void ConfigDbWhoseMigrationFailsIsKeyedAgainAndKeepsItsSettings()
+        {
+            // A file whose history misses the base migration although its tables exist: the migration fails
+            Execute("Password=DB_PASSWORD_PLACEHOLDER", "CREATE TABLE VersionInfo(Version INTEGER NOT NULL, AppliedOn DATETIME, Description TEXT); INSERT INTO VersionInfo VALUES (0, NULL, NULL); CREATE TABLE TblConfig(Key TEXT, Value TEXT); INSERT INTO TblConfig VALUES ('lang', 'de')");
+
+            Assert.ThrowsAny<Exception>(() => GTConfigDbUpdater.DoWork(_db));
+
+            Assert.Equal("de", Execute("Password=DB_PASSWORD_PLACEHOLDER", "SELECT Value FROM TblConfig WHERE Key = 'lang'"));
+        }
+
         private object Execute(string key, string sql)
         {
             using var connection = new SqliteConnection($"Data Source={_db};Pooling=False;{key}");

@@ -119,8 +119,14 @@ namespace GARDENOR.Shared.Config
             var serviceProvider = CreateServices(db);
             using (var scope = serviceProvider.CreateScope())
             {
-                UpdateDatabase(scope.ServiceProvider);
-                EncryptDb(db);
+                try
+                {
+                    UpdateDatabase(scope.ServiceProvider);
+                }
+                finally
+                {
+                    EncryptDb(db);
+                }
             }
 		}
 
@@ -138,6 +144,7 @@ namespace GARDENOR.Shared.Config
             catch
             {
                 connection.Close();
+                throw;
             }
         }
 
