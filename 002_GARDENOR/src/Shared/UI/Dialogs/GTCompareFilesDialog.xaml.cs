@@ -55,11 +55,13 @@ namespace Shared.UI.Dialogs
 
         private void AskFile()
         {
+            var fileTaken = false;
             try
             {
                 // When the list is empty, First throws and the catch below ends the dialog through
                 // the callback with abort false, so running out of files counts as completion.
                 _currentFile = _cFiles.First();
+                fileTaken = true;
                 // Counted before the null check, so the label shows the position of the file about
                 // to be shown, such as 2/5.
                 _currentFileCount++;
@@ -148,7 +150,7 @@ namespace Shared.UI.Dialogs
             }
             catch
             {
-                DoCallBack();
+                DoCallBack(fileTaken);
             }
         }
 
@@ -168,7 +170,7 @@ namespace Shared.UI.Dialogs
                 var s = firstList.ElementAt(i);
                 // The search starts at i-1, so index < i can only mean i-1, and exactly one blank
                 // is inserted into the second list.
-                var index = secondList.IndexOf(s, i == 0 ? 0 : i - 1);
+                var index = secondList.IndexOf(s, Math.Min(i == 0 ? 0 : i - 1, secondList.Count));
                 if (i == index || index == -1 || s.IsEmpty()) continue;
                 if (index < i)
                     for (var j = 0; j < i - index; j++)
@@ -184,7 +186,7 @@ namespace Shared.UI.Dialogs
 
         private void DoCallBack(bool abort = false)
         {
-            // False means all files were handled; true means the user cancelled.
+            // False means all files were handled; true means the user cancelled or a file could not be shown.
             _callBack(abort);
         }
 
