@@ -32,7 +32,7 @@ namespace dalsavik.Logging
             // A payload that is not an Exception leaves ex null, so only the header is written.
             var ex = e.ExceptionObject as Exception;
             // Written with a StreamWriter in append mode, bypassing the asynchronous NLog queue.
-            using (var sw = new StreamWriter("gardenor-service.log", true))
+            using (var sw = new StreamWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LogFile), true))
             {
                 sw.WriteLine("-----------------------------------------------------------------------------");
                 sw.WriteLine("Date : " + DateTime.Now.ToString(CultureInfo.InvariantCulture));
