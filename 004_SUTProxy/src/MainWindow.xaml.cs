@@ -58,12 +58,30 @@ namespace SUT_Proxy
         {
             // GetCommandLineArgs includes this launcher's own path as its first element, and that
             // path is passed on with the rest.
-            StartThread(_pathToLocalGardenor, string.Join(" ", Environment.GetCommandLineArgs()));
+            StartThread(_pathToLocalGardenor, string.Join(" ", Array.ConvertAll(Environment.GetCommandLineArgs(), QuoteForBatch)));
         }
 
         void StartSut(object sender, RoutedEventArgs e)
         {
-            StartThread(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sut_wf_client_old.exe"), string.Join(" ", Environment.GetCommandLineArgs()));
+            StartThread(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sut_wf_client_old.exe"), string.Join(" ", Array.ConvertAll(Environment.GetCommandLineArgs(), QuoteForBatch)));
+        }
+
+        private static string QuoteForBatch(string arg)
+        {
+            var sb = new StringBuilder("\"");
+            var backslashes = 0;
+            foreach (var c in arg)
+            {
+                if (c == '\\') { backslashes++; continue; }
+                sb.Append('\\', (c == '"' || c == '^') ? backslashes * 2 : backslashes);
+                backslashes = 0;
+                if (c == '"') sb.Append("\"\"");
+                else if (c == '%') sb.Append("%%%%");
+                else if (c == '^') sb.Append("\"^^\"");
+                else sb.Append(c);
+            }
+            sb.Append('\\', backslashes * 2);
+            return sb.Append('"').ToString();
         }
 
         void CloseApp(object sender, RoutedEventArgs e)
@@ -84,7 +102,7 @@ namespace SUT_Proxy
                 tr.WriteLine("cd /D " + Environment.CurrentDirectory);
                 tr.WriteLine("call \"" + app + "\" " + cmdArgs);
             }
-            Process.Start(new ProcessStartInfo(fileName2) { CreateNoWindow = true, UseShellExecute = false, Arguments = string.Join(" ", Environment.GetCommandLineArgs()), WorkingDirectory = Environment.CurrentDirectory  });
+            Process.Start(new ProcessStartInfo(fileName2) { CreateNoWindow = true, UseShellExecute = false, Arguments = cmdArgs, WorkingDirectory = Environment.CurrentDirectory  });
             // Gives the started command processor time to open the batch file before it is
             // deleted.
             Thread.Sleep(1000);
@@ -94,7 +112,7 @@ namespace SUT_Proxy
 
         private void InstallGardenor(object sender, RoutedEventArgs e)
         {
-            StartThread(_pathToServerGardenor, string.Join(" ", Environment.GetCommandLineArgs()));
+            StartThread(_pathToServerGardenor, string.Join(" ", Array.ConvertAll(Environment.GetCommandLineArgs(), QuoteForBatch)));
         }
     }
 }
