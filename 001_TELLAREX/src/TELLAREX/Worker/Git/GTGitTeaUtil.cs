@@ -48,7 +48,7 @@ internal static class GTGitTeaUtil
                 return;
             }
 
-            var currentPath = (string)envKey.GetValue("Path", string.Empty);
+            var currentPath = (string)envKey.GetValue("Path", string.Empty, RegistryValueOptions.DoNotExpandEnvironmentNames);
 
             // Writes nothing when the text already appears anywhere in Path, so calling this again
             // adds no duplicate entry.
@@ -58,7 +58,7 @@ internal static class GTGitTeaUtil
             }
             // Example: "C:\A;C:\B" plus "D:\git" gives "C:\A;C:\B;D:\git".
             var newPathValue = currentPath + ";" + newPath;
-            envKey.SetValue("Path", newPathValue);
+            envKey.SetValue("Path", newPathValue, RegistryValueKind.ExpandString);
 
             // Broadcasts WM_SETTINGCHANGE with "Environment" so running programs reload the
             // environment. With SMTO_ABORTIFHUNG and the 5000 ms timeout, a hung window cannot
@@ -77,11 +77,11 @@ internal static class GTGitTeaUtil
         var giteaExe = Path.Combine(gitLatestFolder, "gitea.exe");
 
         // sc expects "binPath= " with a space after the equals sign. The exe path is quoted so
-        // that spaces in the install depot survive.
+        // that spaces in the install depot survive, once for sc and once in the stored path.
         var scPsiCreate = new ProcessStartInfo
         {
             FileName = "sc",
-            Arguments = "create \"GENIUS TOOLS Starter Gitea\" binPath= \"" + giteaExe + "\"",
+            Arguments = "create \"GENIUS TOOLS Starter Gitea\" binPath= \"\\\"" + giteaExe + "\\\"\"",
             RedirectStandardOutput = true,
             RedirectStandardError = true,
             UseShellExecute = false,
