@@ -59,6 +59,7 @@ namespace TELLAREX.Configurator.UI
         private void Back(object sender, RoutedEventArgs e)
         {
 
+            FinishedButton.IsEnabled = false;
             // Moving back onto the first step disables Back.
             if (_step - 1 == 0)
             {
