@@ -82,6 +82,7 @@ namespace TELLAREX.Configurator.UI
         private void Back(object sender, RoutedEventArgs e)
         {
             Validate();
+            FinishedButton.IsEnabled = false;
             // Landing on step 0 leaves nothing further back, so Back is disabled there.
             if (_step - 1 == 0)
             {
