@@ -254,7 +254,6 @@ namespace TELLAREX.Configurator.UI
 
         private void CheckDbNeedsUpdateAndCleanUp(GTStoolsMigrationWizardViewModel model, string sourceRootDir, string targetDir, string selectedVersion, bool newLayout)
         {
-                                                    {
                                                         if (model.StarterUpdate)
                                                         {
                                                             // The database is only migrated when the software
@@ -308,7 +307,6 @@ namespace TELLAREX.Configurator.UI
                                                                                                                                                                                         {
                                                                                                                                                                                             BackHome();
                                                                                                                                                                                         })));
-                                                    }
         }
 
         private void CheckMigrations(GTStoolsMigrationWizardViewModel model, string version, string targetVersion)
