@@ -40,7 +40,7 @@ public class GTUserRights
         using var db = new SutEntities($"Data Source={_db};Password=<db-password>;");
         var user = db.TblUser.Where(u => u.TxtUserName == Environment.UserName).Select(u => (long?)u.IntUserId).FirstOrDefault();
         var roles = db.TblAccessGroupMembers.Where(m => m.IntMemberId == user || m.IntMemberId == -1).Select(m => m.IntGroupId);
-        var rights = db.TblRoleRightAssoc.Where(r => r.TxtValue && roles.Contains((long?)r.RoleId)).Select(r => r.RightId).ToList();
+        var rights = db.TblRoleRightAssoc.Where(r => r.TxtValue && roles.Contains(r.RoleId)).Select(r => r.RightId).ToList();
         CanOpenConfigs = rights.Contains((long)GTRight.OpenConfigs);
         CanSavePrivateConfig = rights.Contains((long)GTRight.SavePrivateConfig);
         CanSeeAutoProject = rights.Contains((long)GTRight.SeeAutoProject);

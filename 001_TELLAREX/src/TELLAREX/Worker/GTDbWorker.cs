@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using App_CED.DApp.CoCreate.Enum;
 using FluentMigrator.Runner;
 using FluentMigrator.Runner.Initialization;
 using FluentMigrator.Runner.Processors.SQLite;
@@ -345,7 +346,7 @@ public static class GTDbWorker
         var values = CedValues(model, projectEnvs.ToDictionary(x => x.Key, x => (object)x.Value));
         values["Name"] = values["DisplayName"] = values["ProjectDir"] = model.ModelingProjectName;
         values["Version"] = cedVersion;
-        values["Type"] = 0;
+        values["Type"] = (int)GTCedType.Modeling;
         Run(GetDb(targetDir), c => Sql(c, $"INSERT INTO CEDProject({string.Join(", ", values.Keys)}) VALUES({string.Join(", ", values.Keys.Select(x => "$" + x))})",
             values.Select(x => ("$" + x.Key, x.Value)).ToArray()).ExecuteNonQuery());
     }
@@ -508,8 +509,7 @@ public static class GTDbWorker
     public static void DoDbMigrations(string db, string tag)
     {
         Logger.Info("Migrate database {0} ({1})", db, tag);
-        var serviceProvider = CreateServices(db, tag);
-        using (var scope = serviceProvider.CreateScope())
+        using (var scope = CreateServices(db, tag).CreateScope())
         {
             scope.ServiceProvider.GetRequiredService<IMigrationRunner>().MigrateUp();
         }
