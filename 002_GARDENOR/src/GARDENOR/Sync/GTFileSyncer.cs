@@ -27,7 +27,7 @@ namespace GARDENOR.Sync
         /// <summary>
         /// Held by the pass that runs, so that a pass asked for meanwhile is not run twice.
         /// </summary>
-        private static readonly object Passes = new();
+        private static readonly object PassLock = new();
         private long _bytesDone;
         private long _bytesToCopy;
 
@@ -125,14 +125,14 @@ namespace GARDENOR.Sync
         /// </summary>
         public void Sync(string source, string destination)
         {
-            if (!Monitor.TryEnter(Passes)) return;
+            if (!Monitor.TryEnter(PassLock)) return;
             try
             {
                 Pass(source, destination);
             }
             finally
             {
-                Monitor.Exit(Passes);
+                Monitor.Exit(PassLock);
             }
 
             if (GTGlobals.AppStatus.Contains(GTAppStates.NeedsRestart)) GTMessenger.Send(new GTDoRestartMessage(false));

@@ -44,7 +44,7 @@ namespace GARDENOR.ViewModel {
             get => _groupId;
             set {
                 // Assigning the current id again reloads as well, so a reload picks up changes.
-                SetProperty<long>(ref _groupId, value);
+                SetProperty(ref _groupId, value);
                 Fetch();
             }
         }
