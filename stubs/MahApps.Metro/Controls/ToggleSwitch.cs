@@ -51,7 +51,7 @@ namespace MahApps.Metro.Controls
         private static void OnIsOnChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var toggleSwitch = (ToggleSwitch)d;
-            toggleSwitch.SetCurrentValue(IsCheckedProperty, (bool)e.NewValue);
+            toggleSwitch.SetCurrentValue(IsCheckedProperty, e.NewValue);
             toggleSwitch.RaiseEvent(new RoutedEventArgs(ToggledEvent, toggleSwitch));
         }
     }
