@@ -9,7 +9,7 @@ using Xunit;
 namespace TELLAREX.Tests
 {
     /// <summary>
-    /// SutEntities and GTDbSettingModifyer on a copy of a version-87 sut.db.
+    /// SutEntities and GTDbSettingModifyer on a copy of a version-88 sut.db.
     /// </summary>
     public class DataModelTests : IClassFixture<SutDbFixture>
     {

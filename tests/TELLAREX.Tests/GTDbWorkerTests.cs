@@ -57,12 +57,12 @@ namespace TELLAREX.Tests
     public class GTDbWorkerTests : IClassFixture<DeployedStageFixture>, IClassFixture<SutDbFixture>
     {
         private readonly DeployedStageFixture _deployed;
-        private readonly SutDbFixture _version87;
+        private readonly SutDbFixture _version88;
 
-        public GTDbWorkerTests(DeployedStageFixture deployed, SutDbFixture version87)
+        public GTDbWorkerTests(DeployedStageFixture deployed, SutDbFixture version88)
         {
             _deployed = deployed;
-            _version87 = version87;
+            _version88 = version88;
         }
 
         [Fact]
@@ -91,7 +91,7 @@ namespace TELLAREX.Tests
         [Fact]
         public void DoWorkUpdatesAKeyedStageDatabaseAndKeysItAgain()
         {
-            var db = _version87.NewDb();
+            var db = _version88.NewDb();
 
             GTDbWorker.DoWork(db, false, true);
 
@@ -103,7 +103,7 @@ namespace TELLAREX.Tests
         [Fact]
         public void DoWorkThatFailsLeavesTheDatabaseKeyed()
         {
-            var db = _version87.NewDb();
+            var db = _version88.NewDb();
             Execute(db, "DROP TABLE TblSYSTEMCREO");
 
             Assert.Throws<SqliteException>(() => GTDbWorker.DoWork(db, false, true));
@@ -237,7 +237,7 @@ namespace TELLAREX.Tests
         [Fact]
         public void GroupsAndProjectAccessMigrateBeforeDoWork()
         {
-            var db = _version87.NewDb();
+            var db = _version88.NewDb();
             var stage = Path.Combine(Path.GetDirectoryName(db), "stage");
             Directory.CreateDirectory(Path.Combine(stage, "configuration", "database"));
             File.Move(db, DeployedStageFixture.Db(stage));
@@ -254,7 +254,7 @@ namespace TELLAREX.Tests
             var design = context.TblAccessGroup.Single(x => x.TxtGroupName == "Design");
             Assert.Equal(context.TblUser.Single(x => x.TxtUserName == "anna").IntUserId, context.TblAccessGroupMembers.Single(x => x.IntGroupId == design.IntId).IntMemberId);
             var access = context.TblPrjUnitAggregation.Single();
-            Assert.Equal((5L, 1, GTProjectType.Creo), (access.ItemId, (int)access.Locked, access.PrjType));
+            Assert.Equal((5L, GTYesNo.Yes, GTProjectType.Creo), (access.ItemId, access.Locked, access.PrjType));
             Assert.Empty(GTDbWorker.DoMigrateGroups(stage));
         }
 
@@ -298,7 +298,7 @@ namespace TELLAREX.Tests
         [Fact]
         public void DecodeAndEncodeDatabaseToolsTakeTheKeyOffAndPutItBack()
         {
-            var db = _version87.NewDb();
+            var db = _version88.NewDb();
 
             Tool("DecodeDatabase", db);
             Assert.Contains("tblproject.intprojectid", Schema(db));

@@ -23,28 +23,28 @@ namespace TELLAREX.Tests
         public const string Key = "<db-password>";
 
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "sutdb-" + Guid.NewGuid().ToString("N"));
-        private readonly string _version87;
+        private readonly string _version88;
 
         public SutDbFixture()
         {
             Directory.CreateDirectory(_dir);
-            _version87 = Path.Combine(_dir, "sut.db");
-            using (var scope = GTDbWorker.CreateServices(_version87, "2017").CreateScope())
+            _version88 = Path.Combine(_dir, "sut.db");
+            using (var scope = GTDbWorker.CreateServices(_version88, "2017").CreateScope())
             {
                 scope.ServiceProvider.GetRequiredService<IMigrationRunner>().Up(new GTDbWorker.GTBaseTables());
             }
-            GTDbWorker.DoDbMigrations(_version87, "2017");
-            GTDbWorker.Rekey("Data Source=" + _version87, Key);
+            GTDbWorker.DoDbMigrations(_version88, "2017");
+            GTDbWorker.Rekey("Data Source=" + _version88, Key);
         }
 
         /// <summary>
-        /// A copy of the version-87 database in a folder of its own.
+        /// A copy of the version-88 database in a folder of its own.
         /// </summary>
         public string NewDb()
         {
             var db = Path.Combine(_dir, Guid.NewGuid().ToString("N"), "sut.db");
             Directory.CreateDirectory(Path.GetDirectoryName(db));
-            File.Copy(_version87, db);
+            File.Copy(_version88, db);
             return db;
         }
 

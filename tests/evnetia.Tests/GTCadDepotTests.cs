@@ -130,8 +130,8 @@ namespace evnetia.Tests
             using (var watcher = new GTCadDepotWatcher(_depot))
             {
                 // The depot's own watcher is set up once its thread waits for the stop.
-                var depotWatcher = typeof(GTCadDepotWatcher).GetField("_fileWatcher", BindingFlags.NonPublic | BindingFlags.Instance);
-                WaitUntil(() => depotWatcher.GetValue(watcher) != null && watcher.CadDepotWatcher.ThreadState == ThreadState.WaitSleepJoin);
+                var fileWatcherField = typeof(GTCadDepotWatcher).GetField("_fileWatcher", BindingFlags.NonPublic | BindingFlags.Instance);
+                WaitUntil(() => fileWatcherField.GetValue(watcher) != null && watcher.CadDepotWatcher.ThreadState == ThreadState.WaitSleepJoin);
                 var p2 = Project(_depot, "p2");
                 WaitUntil(() => Listing(p2)?.Name == "p2");
                 Touch(p2, "b.txt");
@@ -149,7 +149,7 @@ namespace evnetia.Tests
         [Fact]
         public void TreeListsFilesThenFoldersAndLeavesOutExcludedEntries()
         {
-            var p = Project(_depot, "p", "a.txt", "Thumbs.db", "x~tmp", ".syncLock", GTFileWorkerQueue.JZipFile,
+            var p = Project(_depot, "p", "a.txt", "Thumbs.db", "x~tmp", GTFileWorkerQueue.SyncLockFileName, GTFileWorkerQueue.JZipFile,
                 Path.Combine("sub", "b.txt"), Path.Combine("serveronly", "c.txt"));
 
             var tree = new GTMetaData(p, 0, _depot, false);
