@@ -68,6 +68,7 @@ namespace TELLAREX.Configurator.UI
         private void Back(object sender, RoutedEventArgs e)
         {
             Validate();
+            FinishedButton.IsEnabled = false;
 
             UpdateStepsBackwards(BackButton, NextButton, StoolsMigratorWizard);
             NavigateOnStep();
