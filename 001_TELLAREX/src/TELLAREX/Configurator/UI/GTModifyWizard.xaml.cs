@@ -52,6 +52,7 @@ namespace TELLAREX.Configurator.UI
 
         private void Back(object sender, RoutedEventArgs e)
         {
+            this.FinishedButton.IsEnabled = false;
             this.UpdateStepsBackwards(this.BackButton, this.NextButton, this.StoolsMigratorWizard);
             NavigateOnStep();
 
