@@ -58,6 +58,7 @@ namespace TELLAREX.Configurator.UI
         {
             // Statuses are refreshed before moving so that the step update uses current input.
             this.Validate();
+            this.FinishedButton.IsEnabled = false;
             this.UpdateStepsBackwards(this.BackButton, this.NextButton, this.StoolsMigratorWizard);
             this.NavigateOnStep();
             this.StoolsMigratorWizard.HideControlButtons();
