@@ -36,6 +36,20 @@ namespace TELLAREX.Tests
         }
 
         [Fact]
+        public void EachReadOfTheInstallDepotAnnouncesItsVersionList()
+        {
+            var depot = Stage("installdepot", "gardenor_10", typeof(Assert));
+            var model = new GTAddComponentViewModel { InstallDepot = depot };
+            var changed = new List<string>();
+            model.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+
+            model.InstallDepot = depot;
+            model.InstallDepot = Path.Combine(_dir, "missing");
+
+            Assert.Equal(2, changed.Count(name => name == nameof(model.AviInstallationsDict)));
+        }
+
+        [Fact]
         public void ModifyWizardListsOnlyEnvironmentsFrom11On()
         {
             Stage("caddepot", "old", typeof(Assert));

@@ -272,32 +272,31 @@ public abstract class GTGenericAdminViewModel : GTBindableBaseNoValidation
     }
 
     /// <summary>
-    /// Maps each product version to a folder name and lists the versions newest first. The
-    /// dictionary is cleared and reused, not replaced.
+    /// Maps each product version to a folder name and lists the versions newest first. A new
+    /// dictionary is assigned, so the change is announced.
     /// </summary>
     private void ListVersions(string path)
     {
-        AviInstallationsDict ??= [];
-
-        AviInstallationsDict.Clear();
-
         if (!Directory.Exists(path))
         {
+            AviInstallationsDict = [];
             AviInstallations = [];
             return;
         }
 
+        var dict = new Dictionary<string, string>();
         var l = new List<string>();
         // Where runs lazily, so each ContainsKey check already sees the entries added earlier in
         // this loop. The first folder found for a version wins and later duplicates are dropped.
-        foreach (var gardenor in Directory.GetDirectories(path).Where(stage => File.Exists(Path.Combine(stage, "software", "GARDENOR.exe"))).Select(stage => (stage, vInfo: FileVersionInfo.GetVersionInfo(Path.Combine(stage, "software", "GARDENOR.exe")))).Where(gardenor => !AviInstallationsDict.ContainsKey(gardenor.vInfo.ProductVersion) && CanBeMigrated(FileVersionInfo.GetVersionInfo(Path.Combine(gardenor.stage, "software", "GARDENOR.exe")).ProductVersion)))
+        foreach (var gardenor in Directory.GetDirectories(path).Where(stage => File.Exists(Path.Combine(stage, "software", "GARDENOR.exe"))).Select(stage => (stage, vInfo: FileVersionInfo.GetVersionInfo(Path.Combine(stage, "software", "GARDENOR.exe")))).Where(gardenor => !dict.ContainsKey(gardenor.vInfo.ProductVersion) && CanBeMigrated(FileVersionInfo.GetVersionInfo(Path.Combine(gardenor.stage, "software", "GARDENOR.exe")).ProductVersion)))
         {
-            AviInstallationsDict[gardenor.vInfo.ProductVersion] = Path.GetFileName(gardenor.stage);
+            dict[gardenor.vInfo.ProductVersion] = Path.GetFileName(gardenor.stage);
             l.Add(gardenor.vInfo.ProductVersion);
         }
 
         l.Sort(SortByVersion);
 
+        AviInstallationsDict = dict;
         AviInstallations = l;
     }
 
