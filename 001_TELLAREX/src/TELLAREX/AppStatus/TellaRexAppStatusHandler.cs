@@ -32,9 +32,8 @@ public class TellaRexAppStatusHandler
 
     private void AddAppStatus(object recipient, TellaRexAddAppStatus obj)
     {
-        // The dialog is sent before the state is added, on every RequestLockedS1000R message while
-        // VersionsWarning is absent, including repeats.
-        if (obj.NewState == TellaRexAppStates.RequestLockedS1000R &&
+        // The dialog is sent before the state is added, only when VersionsWarning is not yet present.
+        if (obj.NewState == TellaRexAppStates.VersionsWarning &&
             !_appStati.Contains(TellaRexAppStates.VersionsWarning))
         {
             GTMessenger.Send(new GTAskUserMessage("Tellarex_Version Warning", "Tellarex_Newer_Version_Detected",
