@@ -24,20 +24,23 @@ namespace TELLAREX.UI.Wizard
     {
         protected static void BackToHome()
         {
-            try
+            while (true)
             {
-                // Closes any open upgrade progress dialog before going back to the start page.
-                GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
-                                                        {
-                                                            GTMessenger.Send(new GTCloseProgressDialogMessage(GTShowMessageConst.Upgrade));
-                                                            GTNavigation.Navigate(new Uri("UI/GTStartPage.xaml", UriKind.RelativeOrAbsolute));
-                                                        });
-            }
-            catch
-            {
-                // If scheduling on the UI fails, it retries every 100 ms with no limit.
-                Thread.Sleep(100);
-                BackToHome();
+                try
+                {
+                    // Closes any open upgrade progress dialog before going back to the start page.
+                    GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
+                                                            {
+                                                                GTMessenger.Send(new GTCloseProgressDialogMessage(GTShowMessageConst.Upgrade));
+                                                                GTNavigation.Navigate(new Uri("UI/GTStartPage.xaml", UriKind.RelativeOrAbsolute));
+                                                            });
+                    return;
+                }
+                catch
+                {
+                    // If scheduling on the UI fails, it tries again after 100 ms.
+                    Thread.Sleep(100);
+                }
             }
         }
 
