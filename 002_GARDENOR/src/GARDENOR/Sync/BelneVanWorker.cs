@@ -325,17 +325,17 @@ namespace GARDENOR.Sync
         {
             // Directory deletion is skipped entirely while a restart is pending.
             if(GTGlobals.AppStatus.Contains(AppStatus.GTAppStates.NeedsRestart)) return;
-            // Except uses the default string comparison, which is ordinal and case-sensitive, so
-            // "Bin" locally and "bin" on the server count as different folders.
-            IEnumerable<string> dirsNotExistsOnSever = relativeClientDirs.Except(relativeServerDirs).ToList();
+            // Except ignores case, as the Windows file system does, so "Bin" locally and "bin" on
+            // the server count as one folder.
+            IEnumerable<string> dirsNotExistsOnSever = relativeClientDirs.Except(relativeServerDirs, StringComparer.OrdinalIgnoreCase).ToList();
             Logger.DebugFormat("Folder(s) not found on server : {0}", string.Join(",", dirsNotExistsOnSever.ToArray()));
             DestinationFileHandler.DeleteDirectories(dirsNotExistsOnSever, this._stop);
         }
 
         private void DeleteFilesNotExistsOnServerDir(Action stop)
         {
-            // Local files whose relative path is absent from the server list are deleted.
-            var toDelete = DestinationFileHandler.MakeFilesRelative().Except(SourceFileHandler.MakeFilesRelative()).ToList();
+            // Local files whose relative path is absent from the server list, ignoring case, are deleted.
+            var toDelete = DestinationFileHandler.MakeFilesRelative().Except(SourceFileHandler.MakeFilesRelative(), StringComparer.OrdinalIgnoreCase).ToList();
             DestinationFileHandler.DeleteFilesNotExistsOnServerDir(this._name, toDelete, stop);
         }
 
