@@ -92,9 +92,9 @@ namespace SUT_Proxy
         void StartThread(string app, string cmdArgs)
         {
             WindowState = WindowState.Minimized;
-            // GetTempFileName creates the file on disk, so the unused first name is deleted.
+            // GetTempFileName creates the file on disk, so it is deleted and its name serves the batch file.
             var fileName = Path.GetTempFileName();
-            var fileName2 = Path.GetTempFileName().Replace(".tmp", ".bat");
+            var fileName2 = fileName.Replace(".tmp", ".bat");
             File.Delete(fileName);
             using (TextWriter tr = new StreamWriter(fileName2, false, Encoding.ASCII, 65536))
             {
