@@ -208,19 +208,15 @@ namespace dalsavik
                 // The project folder was deleted; the depot watcher stops this queue.
             }
 
-            while (_delay > 0)
+            do
             {
-                Thread.Sleep(1000);
-                Interlocked.Decrement(ref _delay);
+                while (_delay > 0)
+                {
+                    Thread.Sleep(1000);
+                    Interlocked.Decrement(ref _delay);
+                }
             }
-
-            if (Dequeue())
-            {
-                WaitForEvent();
-                return;
-            }
-
-            DoWork();
+            while (!Dequeue());
         }
 
 
@@ -394,25 +390,34 @@ namespace dalsavik
         }
 
         /// <summary>
-        /// Resetting the event before every wait keeps a signal left over from the last batch from waking the
-        /// worker at once. The second flag check tells a stop request apart from a new event.
+        /// The queue thread's loop, one batch per pass. Resetting the event before every wait keeps a signal left
+        /// over from the last batch from waking the worker at once; it waits only while the queue is empty, so an
+        /// event enqueued during the last batch starts the next one. The second flag check tells a stop request
+        /// apart from a new event.
         /// </summary>
         private void WaitForEvent()
         {
-            _signalEvent.Reset();
-            if (_isInterrupted)
+            while (true)
             {
-                Logger.Info("Queue is interrupted.");
-                return;
-            }
+                _signalEvent.Reset();
+                if (_isInterrupted)
+                {
+                    Logger.Info("Queue is interrupted.");
+                    return;
+                }
 
-            _signalEvent.WaitOne(Timeout.Infinite);
-            if (_isInterrupted)
-            {
-                return;
-            }
+                if (_fileEventQueue.IsEmpty)
+                {
+                    _signalEvent.WaitOne(Timeout.Infinite);
+                }
 
-            DoWork();
+                if (_isInterrupted)
+                {
+                    return;
+                }
+
+                DoWork();
+            }
         }
 
         /// <summary>
