@@ -150,7 +150,7 @@ namespace evnetia.Tests
         public void TreeListsFilesThenFoldersAndLeavesOutExcludedEntries()
         {
             var p = Project(_depot, "p", "a.txt", "Thumbs.db", "x~tmp", GTFileWorkerQueue.SyncLockFileName, GTFileWorkerQueue.JZipFile,
-                Path.Combine("sub", "b.txt"), Path.Combine("serveronly", "c.txt"));
+                Path.Combine("sub", "b.txt"), Path.Combine("serveronly", "c.txt"), Path.Combine("ServerOnly", "d.txt"));
 
             var tree = new GTMetaData(p, 0, _depot, false);
 

@@ -141,8 +141,8 @@ namespace lanvivik
                     Data.Add(new GTMetaData(file, 1, rootPath, noHash));
                 }
 
-                // Folders ending in "serveronly" are left out; this match is case-sensitive.
-                foreach (var sub in Directory.GetDirectories(path).Where(sub => !sub.EndsWith("serveronly")))
+                // Folders ending in "serveronly", ignoring case, are left out.
+                foreach (var sub in Directory.GetDirectories(path).Where(sub => !sub.EndsWith("serveronly", StringComparison.OrdinalIgnoreCase)))
                 {
                     Data.Add(new GTMetaData(sub, 0, rootPath, noHash));
                 }
