@@ -89,14 +89,12 @@ public static class GTFileWorker
 
 		var lines = File.ReadAllLines(gtEnvironmentPath);
 		var listLines = lines.ToList();
-		// The existence check trims the line, but the lookup below only strips spaces. A line
-		// indented with a tab passes the check, yet FindIndex returns -1, and the indexer then
-		// throws.
+		// The check and the lookup both trim the line, so the line found is the line rewritten.
 		var exists = Array.Exists(lines, line => line.Trim().StartsWith("gt_conf_unit="));
 
 		if (exists)
 		{
-			var index = Array.FindIndex(lines, x => x?.Replace(" ", "").StartsWith("gt_conf_unit=") == true);
+			var index = Array.FindIndex(lines, line => line.Trim().StartsWith("gt_conf_unit="));
 			listLines[index] = "gt_conf_unit=%GARDENOR_CONFIGURATION_DIR%\\standard";
 		}
 
@@ -361,22 +359,20 @@ public static class GTFileWorker
 
 			firstSection.Add(":#=== ---> bis hierher konfigurieren <--- ==================================");
 
-			var newStartCommand = "call \"%POWERXCORPDIR%/pexstart_doit.bat\" % *";
+			var newStartCommand = "call \"%POWERXCORPDIR%/pexstart_doit.bat\" %*";
 
 			firstSection.Add("");
 			firstSection.Add(newStartCommand);
-
-			// pexstart.bat is overwritten before pexstart_doit.bat is written. A failure between
-			// the two writes is swallowed, so the head would then call a doit script that does not
-			// exist.
-			File.WriteAllLines(oldStartScript, firstSection);
-
 
 			// The tail starts at the marker line and includes it. If the marker is absent,
 			// pexstart_doit.bat is written empty.
 			var secondSection = content.SkipWhile(x => !x.Contains("ab hier nichts mehr aendern !!!")).ToList();
 
 			File.WriteAllLines(newStartScript, secondSection);
+
+			// pexstart.bat is overwritten only after pexstart_doit.bat is written, so the head never
+			// calls a doit script that does not exist.
+			File.WriteAllLines(oldStartScript, firstSection);
 		}
 		catch
 		{
@@ -775,8 +771,8 @@ public static class GTFileWorker
 	}
 
 	/// <summary>
-	/// Each prefix is renamed by two patterns. Because the replace applies to the whole path, a
-	/// folder name containing the prefix is changed too, and the move then fails.
+	/// Each prefix is renamed by two patterns. Only the file name is renamed, so a folder name
+	/// containing the prefix stays as it is.
 	/// </summary>
 	public static void RenameBatchFiles(string targetDir)
 	{
@@ -822,17 +818,21 @@ public static class GTFileWorker
 	}
 
 	/// <summary>
-	/// Restores only when both the current folder and its backup exist. Otherwise the current state
-	/// is left untouched.
+	/// Restores whenever the backup exists, removing the current folder first when there is one.
+	/// Without a backup the current state is left untouched.
 	/// </summary>
 	public static void Restore(string dir)
 	{
-		if (!Directory.Exists(dir) || !Directory.Exists(dir + "_old"))
+		if (!Directory.Exists(dir + "_old"))
 		{
 			return;
 		}
 
-		GTFileUtil.DeleteFolder(dir);
+		if (Directory.Exists(dir))
+		{
+			GTFileUtil.DeleteFolder(dir);
+		}
+
 		Directory.Move(dir + "_old", dir);
 	}
 
@@ -918,7 +918,7 @@ public static class GTFileWorker
 			Directory.CreateDirectory(dirPath.Replace(sourceDir, targetDir));
 		}
 
-		var i = 0;
+		var i = 1;
 		var originalFiles = Directory.GetFiles(sourceDir, "*.*", SearchOption.AllDirectories);
 		foreach (var newPath in originalFiles)
 		{
@@ -940,7 +940,7 @@ public static class GTFileWorker
 
 				File.Copy(newPath, newTarget, true);
 
-				// The counter starts at 0, so for 3 files the messages read 0/3, 1/3 and 2/3.
+				// The counter starts at 1, so for 3 files the messages read 1/3, 2/3 and 3/3.
 				var message = $"Copy file {i}/{originalFiles.Length}";
 				GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
 				{
@@ -1022,9 +1022,9 @@ public static class GTFileWorker
 		foreach (var file in files)
 		{
 			var filename = Path.GetFileName(file);
-			// The first group in list order whose cleaned name plus '_' starts the file name wins,
-			// so a shorter group name can shadow a longer one.
-			var groupname = groupNames.FirstOrDefault(x =>
+			// The longest group whose cleaned name plus '_' starts the file name wins, so a shorter
+			// group name cannot shadow a longer one.
+			var groupname = groupNames.OrderByDescending(x => x.RemoveSpecialCharacters().Length).FirstOrDefault(x =>
 				filename.StartsWith(x.RemoveSpecialCharacters() + "_"));
 			if (groupname == null)
 			{
@@ -1171,9 +1171,9 @@ public static class GTFileWorker
 	{
 		foreach (var file in files)
 		{
-			// Replaces every occurrence of oldPrefix in the full path, not just in the file name.
+			// Replaces every occurrence of oldPrefix in the file name only; the folder is kept.
 			// File.Move throws if the target name already exists.
-			File.Move(file, file.Replace(oldPrefix, newPrefix));
+			File.Move(file, Path.Combine(Path.GetDirectoryName(file), Path.GetFileName(file).Replace(oldPrefix, newPrefix)));
 		}
 	}
 
