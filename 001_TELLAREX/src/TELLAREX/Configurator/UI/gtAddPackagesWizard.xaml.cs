@@ -211,7 +211,7 @@ namespace TELLAREX.Configurator.UI
                         .GetDirectories(prjDir, "*" + cadVersion + "*", SearchOption.TopDirectoryOnly)
                         .Where(x => Path.GetFileName(x) != "_Images").Select(
                             x => new GTSelectedProjectItem(Path.GetFileName(x), vm.CurrentEnv.Split('|')[0].Trim(), x,
-                                GTDbWorker.GetExistingProjectNames(sourceRootDir), ExistingDataFolder(targetDir), []))
+                                GTDbWorker.GetExistingProjectNames(targetDir), ExistingDataFolder(targetDir), []))
                         .ToList())
                     : new GTValidationList<GTSelectedProjectItem>(0);
                 var dirstk = Directory.Exists(tkDir) ? Directory.GetDirectories(tkDir, "*", SearchOption.TopDirectoryOnly).ToList() : new List<string>(0);
