@@ -111,6 +111,81 @@ namespace TELLAREX.Tests
         }
 
         [Fact]
+        public void RestoreBringsTheBackupBackWhenTheDeployLeftNoFolder()
+        {
+            Write(_target, "software", "GARDENOR.exe");
+            Write(_target, "tools", "tool.exe");
+            var software = GTFileWorker.GetSoftwareDir(_target);
+
+            // The deploy failed before it made the folder again; the tools have no backup
+            GTFileWorker.Backup(software);
+            GTFileWorker.Restore(software);
+            GTFileWorker.Restore(GTFileWorker.GetToolsDir(_target));
+
+            Assert.True(File.Exists(Path.Combine(software, "GARDENOR.exe")));
+            Assert.False(Directory.Exists(software + "_old"));
+            Assert.True(File.Exists(Path.Combine(_target, "tools", "tool.exe")));
+        }
+
+        [Fact]
+        public void ChangePathInGtfcMainCfgRewritesTheLineItFinds()
+        {
+            var cfg = Write(_target, "apps", "gtfc", "conf", "gt_main.cfg");
+            File.WriteAllLines(cfg, ["gt_conf_unit = spaced", "\tgt_conf_unit=old", "gt_other=1"]);
+
+            GTFileWorker.ChangePathInGtfcMainCfg(_target);
+
+            Assert.Equal(["gt_conf_unit = spaced", "gt_conf_unit=%GARDENOR_CONFIGURATION_DIR%\\standard", "gt_other=1"], File.ReadAllLines(cfg));
+        }
+
+        [Fact]
+        public void MoveAndRenameGroupFilesPutsAFileInItsLongestGroup()
+        {
+            var configuration = Path.Combine(_target, "parametric", "configuration");
+            Write(configuration, "sym", "UG_Design_Team_a.dat");
+            Write(configuration, "sym", "UG_Design_b.dat");
+
+            GTFileWorker.MoveAndRenameGroupFiles(_target, ["UG_Design", "UG_Design_Team"]);
+
+            Assert.True(File.Exists(Path.Combine(configuration, "units", "design_team", "a_sym.dat")));
+            Assert.True(File.Exists(Path.Combine(configuration, "units", "design", "b_sym.dat")));
+            Assert.Empty(Directory.GetFiles(Path.Combine(configuration, "sym")));
+        }
+
+        [Fact]
+        public void CopyPexFilesPassesTheArgumentsOnAndWritesTheDoitScriptFirst()
+        {
+            // The last backslash-separated segment of the source names the target folder, here as on Windows
+            var pex = Path.Combine(_source, "old\\pex");
+            string[] script = ["set LANG=de", ":# bis hierher konfigurieren", ":# ab hier nichts mehr aendern !!!", "pex.exe %*"];
+            File.WriteAllLines(Write(pex, "pexstart.bat"), script);
+            // The copy makes no target folder itself; in the second, a folder in the doit script's place makes its write fail
+            Directory.CreateDirectory(Path.Combine(_target, "pex"));
+            var blocked = Path.Combine(_dir, "blocked");
+            Directory.CreateDirectory(Path.Combine(blocked, "pex", "pexstart_doit.bat"));
+
+            GTFileWorker.CopyPexFiles(pex, _target);
+            GTFileWorker.CopyPexFiles(pex, blocked);
+
+            var head = File.ReadAllLines(Path.Combine(_target, "pex", "pexstart.bat"));
+            Assert.Equal(["set LANG=de", "", "call \"%POWERXCORPDIR%/pexstart_doit.bat\" %*"], [head[0], head[2], head[3]]);
+            Assert.Equal(script[2..], File.ReadAllLines(Path.Combine(_target, "pex", "pexstart_doit.bat")));
+            Assert.Equal(script, File.ReadAllLines(Path.Combine(blocked, "pex", "pexstart.bat")));
+        }
+
+        [Fact]
+        public void RenameBatchFilesRenamesTheFileNameOnly()
+        {
+            var prj = Path.Combine(_target, "parametric", "configuration", "projects", "start_prj");
+            Write(prj, "start_a.bat");
+            Write(prj, "env_b.bat");
+
+            GTFileWorker.RenameBatchFiles(_target);
+
+            Assert.Equal(["start_1_a.bat", "start_2_b.bat"], Directory.GetFiles(prj).Select(Path.GetFileName).Order());
+        }
+
+        [Fact]
         public void InstallReportAppendsOneLinePerComponent()
         {
             GTInstallReportWriter.WriteInstallReport(_target, "Creo", "project", new List<(string, string)> { ("prj1", ""), ("prj2", "second") });
