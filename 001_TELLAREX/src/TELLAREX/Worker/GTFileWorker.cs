@@ -89,12 +89,11 @@ public static class GTFileWorker
 
 		var lines = File.ReadAllLines(gtEnvironmentPath);
 		var listLines = lines.ToList();
-		// The check and the lookup both trim the line, so the line found is the line rewritten.
-		var exists = Array.Exists(lines, line => line.Trim().StartsWith("gt_conf_unit="));
+		// One lookup trims the line, so the line found is the line rewritten.
+		var index = Array.FindIndex(lines, line => line.Trim().StartsWith("gt_conf_unit="));
 
-		if (exists)
+		if (index >= 0)
 		{
-			var index = Array.FindIndex(lines, line => line.Trim().StartsWith("gt_conf_unit="));
 			listLines[index] = "gt_conf_unit=%GARDENOR_CONFIGURATION_DIR%\\standard";
 		}
 
@@ -1019,12 +1018,13 @@ public static class GTFileWorker
 	private static void CopyGroupFiles(string dir, List<string> groupNames, string prefix)
 	{
 		var files = Directory.GetFiles(dir, prefix + "*", SearchOption.AllDirectories);
+		// The longest group whose cleaned name plus '_' starts the file name wins, so a shorter
+		// group name cannot shadow a longer one.
+		var groupsLongestFirst = groupNames.OrderByDescending(x => x.RemoveSpecialCharacters().Length).ToList();
 		foreach (var file in files)
 		{
 			var filename = Path.GetFileName(file);
-			// The longest group whose cleaned name plus '_' starts the file name wins, so a shorter
-			// group name cannot shadow a longer one.
-			var groupname = groupNames.OrderByDescending(x => x.RemoveSpecialCharacters().Length).FirstOrDefault(x =>
+			var groupname = groupsLongestFirst.FirstOrDefault(x =>
 				filename.StartsWith(x.RemoveSpecialCharacters() + "_"));
 			if (groupname == null)
 			{
