@@ -108,9 +108,9 @@ namespace TELLAREX.Configurator.UI
         private string GetPexStartEnv(string[] text, string envKey)
         {
             var value = text.FirstOrDefault(x => x.TrimStart().StartsWith($"set {envKey}="));
-            // Everything after the first '=' is returned, so "set A=b=c"
-            // yields "b=c". A key that is absent yields an empty string. The match is case-sensitive
-            // and needs exactly "set KEY=" after any leading whitespace.
+            // Everything after the first '=' is returned, so "set A=b=c" yields "b=c". A key that
+            // is absent yields an empty string. The match is case-sensitive and needs exactly
+            // "set KEY=" after any leading whitespace.
             return value is not null ? value.Split('=', 2)[1] : string.Empty;
 
         }
