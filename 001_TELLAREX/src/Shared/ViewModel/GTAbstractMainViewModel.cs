@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Windows;
 using CommunityToolkit.Mvvm.Messaging.Messages;
@@ -37,7 +38,7 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
     /// Queued progress updates per dialog id. A key exists only while that id is open and not yet
     /// closed.
     /// </summary>
-    private readonly Dictionary<GTShowMessageConst, Queue<GTShowProgressDialogMessage>> _msgWaiting = [];
+    private readonly ConcurrentDictionary<GTShowMessageConst, ConcurrentQueue<GTShowProgressDialogMessage>> _msgWaiting = new();
 
     private readonly IDialogCoordinator _dialogCoordinator;
 
@@ -420,7 +421,7 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
 
     private void CloseProgress( object recipient, GTCloseProgressDialogMessage obj )
     {
-        _ = _msgWaiting.Remove(obj.Id);
+        _ = _msgWaiting.TryRemove(obj.Id, out _);
         _ = _waitingDialog.RemoveAll(x => x.Id == obj.Id);
 
         // The dialog closes only when the closed id is current and no other id is still open.
@@ -445,23 +446,19 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
 
             var queue = value;
 
+            // It stays open and current, so its own close shuts the dialog.
             _currentOpenDialog = nextId;
-            while (queue.Count > 0)
+            while (queue.TryDequeue(out var waiting))
             {
-                ShowProgress(null, queue.Dequeue());
+                ShowProgress(null, waiting);
             }
 
-            _ = _msgWaiting.Remove(nextId);
             _ = _waitingDialog.Remove(next);
-
-            if (_waitingDialog.Count == 0)
-            {
-                _currentOpenDialog = GTShowMessageConst.None;
-            }
         }
         else
         {
-            _currentOpenDialog = GTShowMessageConst.None;
+            // The highest id still open becomes current, so its close shuts the dialog.
+            _currentOpenDialog = _msgWaiting.IsEmpty ? GTShowMessageConst.None : _msgWaiting.Keys.Max();
         }
     }
 
@@ -480,6 +477,12 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
                 for (var i2 = 0; (_pdc == null || (_waitingDialog.Count > 0)) && i2 < 500; i2++)
                 {
                     Thread.Sleep(10);
+                }
+
+                // An open that arrived meanwhile keeps the dialog; its own close shuts it.
+                if (!_msgWaiting.IsEmpty)
+                {
+                    return;
                 }
 
                 try
@@ -542,7 +545,7 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
         {
             try
             {
-                _ = Semaphore.Wait(100);
+                Semaphore.Wait();
                 // A repeated open for an already open id is ignored, but its callback still runs.
                 if (_msgWaiting.ContainsKey(obj.Id))
                 {
@@ -550,7 +553,7 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
                 }
 
                 // Wenn schon in progress open kann der Eintrag fehlen
-                _msgWaiting[obj.Id] = [];
+                _msgWaiting[obj.Id] = new();
 
                 _waitingDialog.Add(obj);
 
@@ -692,9 +695,9 @@ public abstract class GTAbstractMainViewModel : GTMenuViewModelBase
                 if (_msgWaiting.TryGetValue(obj.Id, out var value))
                 {
                     var queue = value;
-                    while (queue.Count > 0)
+                    while (queue.TryDequeue(out var waiting))
                     {
-                        ShowProgress(null, queue.Dequeue());
+                        ShowProgress(null, waiting);
                     }
                 }
             }
