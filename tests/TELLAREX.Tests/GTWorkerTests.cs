@@ -108,6 +108,11 @@ namespace TELLAREX.Tests
             Assert.Equal("old", File.ReadAllText(Path.Combine(software, "GARDENOR.exe")));
             Assert.True(File.Exists(Path.Combine(software, "old.dll")));
             Assert.False(Directory.Exists(software + "_old"));
+
+            // The source has no UI folder: the stage keeps its own
+            var ui = Write(_target, "parametric", "apps", "ui", "ui.dat");
+            GTFileWorker.UpdateGtUi(_target, _source);
+            Assert.True(File.Exists(ui));
         }
 
         [Fact]
@@ -180,6 +185,9 @@ namespace TELLAREX.Tests
             Write(prj, "start_a.bat");
             Write(prj, "env_b.bat");
 
+            GTFileWorker.RenameBatchFiles(_target);
+            // A second run over the same folder, with start_a.bat copied in again
+            Write(prj, "start_a.bat");
             GTFileWorker.RenameBatchFiles(_target);
 
             Assert.Equal(["start_1_a.bat", "start_2_b.bat"], Directory.GetFiles(prj).Select(Path.GetFileName).Order());

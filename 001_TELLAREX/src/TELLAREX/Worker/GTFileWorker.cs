@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.IO;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows;
 using GARDENOR.Shared.Messages;
@@ -789,7 +790,7 @@ public static class GTFileWorker
 
 
 		// The first pattern already matched names like start_x.bat. A name like a_start_b.bat is
-		// caught here. Names already renamed to start_1_ would be matched again on a second run.
+		// caught here.
 		RenameFiles(
 			Directory.GetFiles(projectsDir, "*_start_*.bat",
 				SearchOption.AllDirectories), "start_", "start_1_");
@@ -837,8 +838,8 @@ public static class GTFileWorker
 
 	/// <summary>
 	/// The names are swapped: gtUiDir is the target folder and gtUiTargetDir is the source. The
-	/// update runs only if a UI folder already exists in the target, and any failure is only logged
-	/// at debug level.
+	/// update runs only if a UI folder already exists in the target; if it fails, the old UI folder
+	/// is brought back and the failure logged as a warning.
 	/// </summary>
 	public static void UpdateGtUi(string targetDir, string sourceRootDir)
 	{
@@ -856,10 +857,10 @@ public static class GTFileWorker
 		});
 		try
 		{
-			// The old UI folder is deleted before the copy. If the copy then fails, the target is
-			// left without a UI folder, and nothing restores it.
-			Directory.Delete(gtUiDir, true);
+			// The old UI folder is moved aside before the copy and brought back if the copy fails.
+			Backup(gtUiDir);
 			CopyFilesRecursive(gtUiDir, gtUiTargetDir);
+			DeleteBackup(gtUiDir);
 
 			var appConfigDir = Path.Combine(sourceRootDir, "parametric", "configuration", "application");
 			var appConfigTargetDir = Path.Combine(targetDir, "parametric", "configuration", "application");
@@ -877,7 +878,8 @@ public static class GTFileWorker
 		}
 		catch (Exception e)
 		{
-			Logger.Debug(e);
+			Restore(gtUiDir);
+			Logger.Warn(e);
 		}
 	}
 
@@ -1169,11 +1171,12 @@ public static class GTFileWorker
 
 	private static void RenameFiles(IEnumerable<string> files, string oldPrefix, string newPrefix)
 	{
-		foreach (var file in files)
+		// A name with a start_N_ prefix was renamed by an earlier run and is skipped; a copy renamed
+		// then is replaced by the file renamed now.
+		foreach (var file in files.Where(x => !Regex.IsMatch(Path.GetFileName(x), @"start_\d_")))
 		{
 			// Replaces every occurrence of oldPrefix in the file name only; the folder is kept.
-			// File.Move throws if the target name already exists.
-			File.Move(file, Path.Combine(Path.GetDirectoryName(file), Path.GetFileName(file).Replace(oldPrefix, newPrefix)));
+			File.Move(file, Path.Combine(Path.GetDirectoryName(file), Path.GetFileName(file).Replace(oldPrefix, newPrefix)), true);
 		}
 	}
 
