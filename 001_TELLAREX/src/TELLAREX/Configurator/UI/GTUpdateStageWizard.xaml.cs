@@ -503,9 +503,11 @@ namespace TELLAREX.Configurator.UI
                                                                  {
                                                                      // In unattended mode (gardenor:do) the application shuts
                                                                      // down once the update ends, whether it succeeded or
-                                                                     // failed.
+                                                                     // failed. No one answers the dialogs, so the lock file
+                                                                     // is deleted here first.
                                                                      if (GTGlobals.CmdArgs.ContainsKey("gardenor:do"))
                                                                      {
+                                                                         BackHome();
                                                                          GTMessenger.Send<GTShutdownMessage>();
                                                                      }
                                                                  }
@@ -567,9 +569,7 @@ namespace TELLAREX.Configurator.UI
 
         private void ShowUpdateError(GTStoolsMigrationWizardViewModel model, string targetDir, Exception e1)
         {
-            GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
-                                                    {
-                                                        GTMessenger.Send(new GTAskUserMessage("Dialog_Update_Failed", "Dialog_Update_Failed_Msg", null, e1.Message, MessageDialogStyle.Affirmative, _ =>
+            Action<MessageDialogResult> restore = _ =>
                                                                                                                                                                                  {
                                                                                                                                                                                      // A failing restore is reported in its own dialog.
                                                                                                                                                                                      // The page still returns home afterwards.
@@ -596,7 +596,18 @@ namespace TELLAREX.Configurator.UI
                                                                                                                                                                                      }
 
                                                                                                                                                                                      BackHome();
-                                                                                                                                                                                 }));
+                                                                                                                                                                                 };
+            // In unattended mode (gardenor:do) no one answers the dialog and the application shuts
+            // down right after, so the restore runs at once.
+            if (GTGlobals.CmdArgs.ContainsKey("gardenor:do"))
+            {
+                restore(MessageDialogResult.Affirmative);
+                return;
+            }
+
+            GTDispatcherHelper.CheckBeginInvokeOnUI(() =>
+                                                    {
+                                                        GTMessenger.Send(new GTAskUserMessage("Dialog_Update_Failed", "Dialog_Update_Failed_Msg", null, e1.Message, MessageDialogStyle.Affirmative, restore));
                                                     });
         }
 
